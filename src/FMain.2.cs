@@ -500,12 +500,12 @@ namespace BiDCDCConvertor
                 // Scaled by 0.1: raw 123 reads 12.3.
                 g_PSComm.diagnosticCbus = ((float)((float)fee_data.feeDiagnosticFrame.cbusFastFilt * 0.1f));
                 g_PSComm.diagnosticChv = ((float)((float)fee_data.feeDiagnosticFrame.chvDeepFilt * 0.1f));
-                g_PSComm.diagnosticAmbTemp = (int)(fee_data.feeDiagnosticFrame.envTemp);
+                g_PSComm.diagnosticAmbTemp = (Int16)(fee_data.feeDiagnosticFrame.envTemp);
                 // Temperatures carry a +40 offset: raw 65 reads 25.
-                g_PSComm.diagnosticAmbTemp = (int)(fee_data.feeDiagnosticFrame.envTemp - 40);
-                g_PSComm.diagnosticllcBusMosTemp = (int)(fee_data.feeDiagnosticFrame.llcBusMosTemp - 40);
-                g_PSComm.diagnosticllcHvMosTemp = (int)(fee_data.feeDiagnosticFrame.llcHvMosTemp - 40);
-                g_PSComm.diagnosticPCBTemp = (int)(fee_data.feeDiagnosticFrame.llcPCBTemp - 40);
+                g_PSComm.diagnosticAmbTemp = (Int16)(fee_data.feeDiagnosticFrame.envTemp - 40);
+                g_PSComm.diagnosticllcBusMosTemp = (Int16)(fee_data.feeDiagnosticFrame.llcBusMosTemp - 40);
+                g_PSComm.diagnosticllcHvMosTemp = (Int16)(fee_data.feeDiagnosticFrame.llcHvMosTemp - 40);
+                g_PSComm.diagnosticPCBTemp = (Int16)(fee_data.feeDiagnosticFrame.llcPCBTemp - 40);
 
                 //cllc status parse
                 DiagnosticCmdParse(fee_data.feeDiagnosticFrame.cllcStatus);
@@ -695,7 +695,7 @@ namespace BiDCDCConvertor
                         g_mscRx.testReserved = ps_data.mscRx.testReserved;
 
                         //通讯正常的情况下，给历史记录负值
-                        g_PSComm.cllcFaultHistory = g_PSComm.cllcFaultHistory | g_mscRx.cllcFault;
+                        g_PSComm.cllcFaultHistory = (UInt16)(g_PSComm.cllcFaultHistory | g_mscRx.cllcFault);
 
                         // Lets ConnectActive pass this reply to the scope window.
                         g_PSComm.infoExchangeRxFlag = 1;

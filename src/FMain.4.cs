@@ -348,8 +348,6 @@ namespace BiDCDCConvertor
                     // A form must stop being top-level before it can be added to a panel's
                     // Controls; Windows Forms throws otherwise.
                     frm.TopLevel = false;                   //設置嗎為非巔峰視窗
-                    // Setting MdiParent only works while this form is an MDI container.
-                    frm.MdiParent = this;                   //設置為MDI主視窗為控制元件主體
                     panel.Controls.Clear();                 //把panel元件裡的控制元件清空
                     panel.Controls.Add(frm);                //把frm元件加入panel
                     frm.Show();                             //同步控制頁面，從選單上控制頁面載入也要指定於此處

@@ -2798,26 +2798,26 @@ namespace BiDCDCConvertor
 			//
 			// btnWifiTest
 			//
-			this.btnWifiTest.Enabled = false;
+			this.btnWifiTest.Enabled = true;
 			this.btnWifiTest.Location = new System.Drawing.Point(455, 5);
 			this.btnWifiTest.Name = "btnWifiTest";
 			this.btnWifiTest.Size = new System.Drawing.Size(110, 44);
 			this.btnWifiTest.TabIndex = 8;
 			this.btnWifiTest.Text = "Wifi test";
 			this.btnWifiTest.UseVisualStyleBackColor = true;
-			this.btnWifiTest.Visible = false;
+			this.btnWifiTest.Visible = true;
 			this.btnWifiTest.Click += new EventHandler(this.btnWifiTest_Click);
 			//
 			// btnDiagnosticNote
 			//
-			this.btnDiagnosticNote.Enabled = false;
+			this.btnDiagnosticNote.Enabled = true;
 			this.btnDiagnosticNote.Location = new System.Drawing.Point(308, 5);
 			this.btnDiagnosticNote.Name = "btnDiagnosticNote";
 			this.btnDiagnosticNote.Size = new System.Drawing.Size(110, 44);
 			this.btnDiagnosticNote.TabIndex = 3;
 			this.btnDiagnosticNote.Text = "Diagnostic Note";
 			this.btnDiagnosticNote.UseVisualStyleBackColor = true;
-			this.btnDiagnosticNote.Visible = false;
+			this.btnDiagnosticNote.Visible = true;
 			this.btnDiagnosticNote.Click += new EventHandler(this.btnDiagnosticNote_Click);
 			//
 			// btnNotePWMLogic

@@ -502,7 +502,7 @@ namespace BiDCDCConvertor
             g_PSComm.dataLenErrCnt = 0;
 
             // Memory query width defaults to 32-bit until the user picks another type.
-            g_mscTxMemoryQuery.addressDataType = (byte)DATA_TYPE_E.CASE_UINT32;
+            g_mscTxMemoryQuery.addressDataType = (byte)DATATYPE.DATATYPE_U32;
             g_mscTxConnect.connectUI = 0;
 
             g_PSComm.directionTx = 0;   // default forward
@@ -590,11 +590,12 @@ namespace BiDCDCConvertor
 
                 // Receive buffer of OSCI_BUFFERSIZE (4096) bytes. One BeginReceive call can
                 // deliver at most this many bytes.
-                Byte[] buffer = new Byte[OSCI_BUFFERSIZE];
-                serverIP = IPAddress.Parse("10.10.100.254");
+                buffer = new Byte[OSCI_BUFFERSIZE];
+                // BIDCDC_SERVER_IP points the program at another converter address.
+                serverIP = IPAddress.Parse(Environment.GetEnvironmentVariable("BIDCDC_SERVER_IP") ?? "10.10.100.254");
                 try
                 {
-                    // The unit is reached at a fixed address and TCP port 8899.
+                    // The unit is reached at TCP port 8899.
                     serverFullAddr = new IPEndPoint(serverIP, int.Parse("8899"));
                     sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                     // Connect blocks the UI thread until the connection succeeds or fails.

@@ -1,0 +1,110 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BiDCDCConvertor;
+using ConverterStandIn;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BiDCDCConvertor.Tests
+{
+    /// <summary>
+    /// Runs the program's main window on its own UI thread, as Program.Main does, beside an
+    /// in-process converter stand-in on 127.0.0.1. Tests reach the window through Invoke.
+    /// </summary>
+    public static class Ui
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        static FMain form;
+        public static Converter Device;
+
+        public static FMain Main
+        {
+            get
+            {
+                lock (typeof(Ui))
+                {
+                    if (form == null)
+                    {
+                        Environment.SetEnvironmentVariable("BIDCDC_SERVER_IP", "127.0.0.1");
+                        Device = new Converter();
+                        Device.Start();
+                        ManualResetEvent shown = new ManualResetEvent(false);
+                        Thread thread = new Thread(() =>
+                        {
+                            FMain main = FMain.GetIntance;
+                            main.Shown += (s, e) => shown.Set();
+                            form = main;
+                            Application.Run(main);
+                        });
+                        thread.SetApartmentState(ApartmentState.STA);
+                        thread.IsBackground = true;
+                        thread.Start();
+                        Assert.True(shown.WaitOne(60000), "main window did not open");
+                    }
+                    return form;
+                }
+            }
+        }
+
+        public static T Run<T>(Func<T> func) { return (T)Main.Invoke(func); }
+        public static void Run(Action action) { Main.Invoke(action); }
+
+        public static T Get<T>(object owner, string name)
+        {
+            Type type = owner as Type ?? owner.GetType();
+            return (T)type.GetField(name, Any).GetValue(owner is Type ? null : owner);
+        }
+
+        public static object Call(object owner, string name, params object[] args)
+        {
+            return owner.GetType().GetMethod(name, Any).Invoke(owner, args);
+        }
+
+        /// <summary>Clicks a control through its own Click wiring.</summary>
+        public static void Click(object owner, string control)
+        {
+            Run(() => Call(Get<Control>(owner, control), "OnClick", EventArgs.Empty));
+        }
+
+        public static string Text(object owner, string control) { return Run(() => Get<Control>(owner, control).Text); }
+        public static void Type(object owner, string control, string text) { Run(() => { Get<Control>(owner, control).Text = text; }); }
+
+        public static void WaitFor(Func<bool> condition, int seconds = 20)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!Run(condition))
+            {
+                Assert.True(DateTime.Now < end, "condition not reached in time");
+                Thread.Sleep(100);
+            }
+        }
+
+        /// <summary>Waits for a message box, closes it and returns its text.</summary>
+        public static string MessageBoxText(int seconds = 20)
+        {
+            string text = null;
+            WaitFor(() =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                if (box == null) return false;
+                text = (string)box.GetType().GetField("msgbox_text", Any).GetValue(box);
+                box.Close();
+                return true;
+            }, seconds);
+            return text;
+        }
+
+        public static void Connect()
+        {
+            if (FMain.g_btnConnectFlag == 0)
+            {
+                Click(Main, "btnConn");
+            }
+            WaitFor(() => Text(Main, "tbxStatus") != "" && FMain.g_receiveIndex == FMain.g_sendIndex && Ui.Main.g_mscRxSwVersion.UI_Version == 2);
+        }
+    }
+}
