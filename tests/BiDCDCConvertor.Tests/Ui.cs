@@ -64,21 +64,24 @@ namespace BiDCDCConvertor.Tests
             return owner.GetType().GetMethod(name, Any).Invoke(owner, args);
         }
 
-        /// <summary>Clicks a control through its own Click wiring.</summary>
+        /// <summary>
+        /// Clicks a control through its own Click wiring. Posted, not sent, so that a message box
+        /// the click opens can be answered; later calls queue behind it.
+        /// </summary>
         public static void Click(object owner, string control)
         {
-            Run(() => Call(Get<Control>(owner, control), "OnClick", EventArgs.Empty));
+            Main.BeginInvoke((Action)(() => Call(Get<Control>(owner, control), "OnClick", EventArgs.Empty)));
         }
 
         public static string Text(object owner, string control) { return Run(() => Get<Control>(owner, control).Text); }
         public static void Type(object owner, string control, string text) { Run(() => { Get<Control>(owner, control).Text = text; }); }
 
-        public static void WaitFor(Func<bool> condition, int seconds = 20)
+        public static void WaitFor(Func<bool> condition, int seconds = 20, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!Run(condition))
             {
-                Assert.True(DateTime.Now < end, "condition not reached in time");
+                Assert.True(DateTime.Now < end, "condition not reached in time, line " + line);
                 Thread.Sleep(100);
             }
         }
@@ -92,7 +95,7 @@ namespace BiDCDCConvertor.Tests
                 Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
                 if (box == null) return false;
                 text = (string)box.GetType().GetField("msgbox_text", Any).GetValue(box);
-                box.Close();
+                box.Controls.OfType<Button>().First().PerformClick();
                 return true;
             }, seconds);
             return text;
@@ -100,11 +103,31 @@ namespace BiDCDCConvertor.Tests
 
         public static void Connect()
         {
-            if (FMain.g_btnConnectFlag == 0)
+            if (Run(() => FMain.g_btnConnectFlag) == 0)
             {
                 Click(Main, "btnConn");
             }
-            WaitFor(() => Text(Main, "tbxStatus") != "" && FMain.g_receiveIndex == FMain.g_sendIndex && Ui.Main.g_mscRxSwVersion.UI_Version == 2);
+            WaitFor(() => Get<Control>(Main, "tbxCtlBrdVer").Text == "V1.2");
+        }
+
+        /// <summary>Clicks Power Start / Power Stop until its text asks for the given state.</summary>
+        public static void PowerButton(string text)
+        {
+            if (Text(Main, "btnPowerStart") != text)
+            {
+                Click(Main, "btnPowerStart");
+            }
+            Assert.Equal(text, Text(Main, "btnPowerStart"));
+        }
+
+        public static void Key(object owner, string control)
+        {
+            Run(() => Call(Get<Control>(owner, control), "OnKeyUp", new KeyEventArgs(Keys.Enter)));
+        }
+
+        public static void Check(object owner, string control)
+        {
+            Run(() => { Get<RadioButton>(owner, control).Checked = true; });
         }
     }
 }
