@@ -594,7 +594,7 @@ namespace BiDCDCConvertor
 
                     case (byte)PSC_CMD_ID_E.MSC_DOWNLOAD_START:
 
-                        g_mscRxDownloadStart.startFlag = ps_data.mscRxDownloadStart.startFlag;
+                        g_mscTxDownloadStart.startFlag = ps_data.mscRxDownloadStart.startFlag;
                         g_mscRxDownloadStart.app = ps_data.mscRxDownloadStart.app;
 
                         if (g_mscRxDownloadStart.app == 1)

@@ -56,6 +56,7 @@ namespace BiDCDCConvertor.Tests
         public static T Get<T>(object owner, string name)
         {
             Type type = owner as Type ?? owner.GetType();
+            while (type.GetField(name, Any) == null) type = type.BaseType;
             return (T)type.GetField(name, Any).GetValue(owner is Type ? null : owner);
         }
 
@@ -99,6 +100,20 @@ namespace BiDCDCConvertor.Tests
                 return true;
             }, seconds);
             return text;
+        }
+
+        /// <summary>Types a path into the open file dialog and presses its Open button.</summary>
+        public static void AnswerFileDialog(string path)
+        {
+            WaitFor(() =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
+                if (dialog == null) return false;
+                object owner = dialog.GetType().GetField("owner", Any).GetValue(dialog);
+                Get<ComboBox>(owner, "fileNameComboBox").Text = path;
+                Get<Button>(owner, "openSaveButton").PerformClick();
+                return true;
+            });
         }
 
         public static void Connect()
