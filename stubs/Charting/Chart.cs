@@ -112,8 +112,22 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class DataPointCollection : List<DataPoint>
     {
-        public void AddXY(double x, double y) { Add(new DataPoint { XValue = x, YValues = new[] { y } }); }
+        // The chart that last drew these points; it is redrawn when they change.
+        internal Control Owner;
+
+        public void AddXY(double x, double y)
+        {
+            Add(new DataPoint { XValue = x, YValues = new[] { y } });
+            if (Owner != null) Owner.Invalidate();
+        }
+
         public void AddXY(DateTime x, double y) { AddXY(x.ToOADate(), y); }
+
+        public new void Clear()
+        {
+            base.Clear();
+            if (Owner != null) Owner.Invalidate();
+        }
     }
 
     public class Series : INamed
@@ -196,11 +210,14 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
             List<double> xs = new List<double>(), ys = new List<double>(), y2s = new List<double>();
             foreach (Series s in Series)
+            {
+                s.Points.Owner = this;
                 foreach (DataPoint p in s.Points)
                 {
                     xs.Add(p.XValue);
                     (s.YAxisType == AxisType.Secondary ? y2s : ys).Add(p.YValues[0]);
                 }
+            }
             Range(area.AxisX, xs);
             Range(area.AxisY, ys);
             Range(area.AxisY2, y2s);

@@ -58,7 +58,7 @@ namespace BiDCDCConvertor.Tests
             File.WriteAllText(path, ":10000000ZZ\n:00000001FF\n");
             Open(path);
             Assert.Contains("FormatException", Ui.MessageBoxText());
-            Assert.Equal("Invalid HEX file!!!", Ui.Text(M, "lblDownloadPathStatus"));
+            Ui.WaitFor(() => Ui.Text(M, "lblDownloadPathStatus") == "Invalid HEX file!!!");
             path = Path.Combine(Path.GetTempPath(), "bidcdc-empty.hex");
             File.WriteAllText(path, "");
             Open(path);

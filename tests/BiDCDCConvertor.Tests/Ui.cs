@@ -44,6 +44,14 @@ namespace BiDCDCConvertor.Tests
                         thread.IsBackground = true;
                         thread.Start();
                         Assert.True(shown.WaitOne(60000), "main window did not open");
+                        // Mono aborts at unload while a socket receive is pending: close the link first.
+                        EventHandler close = (s, e) =>
+                        {
+                            Get<System.Net.Sockets.Socket>(form, "sock")?.Close();
+                            Thread.Sleep(500);
+                        };
+                        AppDomain.CurrentDomain.DomainUnload += close;
+                        AppDomain.CurrentDomain.ProcessExit += close;
                     }
                     return form;
                 }
