@@ -85,10 +85,11 @@ namespace BiDCDCConvertor.Tests
             Ui.WaitFor(() => Ui.Text(M, "tbxUoutSet") == "650");
             Assert.Equal(new[] { "8", "5000", "<--", "Enabled(on)" }, new[] { "tbxIoutSet", "tbxPoutSet", "btnDirection", "btnSR" }.Select(c => Ui.Text(M, c)));
             Ui.Type(M, "tbxUoutSet", "12a");
+            lock (Ui.Device) { Ui.Device.requiredVout = 0; }
             Ui.Click(M, "btnUpdate");
             Assert.Equal("Enter valid decimal data", Ui.MessageBoxText());
-            Ui.WaitFor(() => FMain.g_PSComm.btnUpdateClickCnt == 0 && FMain.g_receiveIndex == FMain.g_sendIndex);
-            Assert.Equal(650, Ui.Device.requiredVout);
+            // The frame still goes out, with the last valid values.
+            Ui.WaitFor(() => Ui.Device.requiredVout == 650);
             Setpoints(700, 7000, 10, 0, 0);
             Ui.Click(M, "btnRead");
             Ui.WaitFor(() => Ui.Text(M, "tbxUoutSet") == "700");
