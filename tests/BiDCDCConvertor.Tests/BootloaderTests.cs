@@ -43,11 +43,7 @@ namespace BiDCDCConvertor.Tests
             Assert.Equal("Download percent : 100%", Ui.Run(() => "Download percent : " + (100 * Ui.Get<ProgressBar>(M, "progressBarDownload").Value / Ui.Get<ProgressBar>(M, "progressBarDownload").Maximum) + "%"));
             Assert.Equal(image, Ui.Device.image.Take(700).ToArray());
             Ui.WaitFor(() => Ui.Text(M, "tbxAPPChecksum") == "0x" + sum.ToString("X8") && Ui.Text(M, "txbAppLength") == "700 (0.68 KB)");
-            Ui.PowerButton("Power Start");
-            Ui.Click(M, "btnPowerStart");
-            Ui.WaitFor(() => Ui.Text(M, "tbxStatus") == "RUN");
-            Ui.Click(M, "btnPowerStart");
-            Ui.WaitFor(() => Ui.Text(M, "tbxStatus") == "STOP");
+            Ui.RunFor(0);
         }
 
         [Fact]

@@ -11,28 +11,18 @@ namespace BiDCDCConvertor.Tests
     {
         static FMain M { get { return Ui.Main; } }
 
-        static void Run(int seconds)
-        {
-            Ui.PowerButton("Power Start");
-            Ui.Click(M, "btnPowerStart");
-            Ui.WaitFor(() => Ui.Text(M, "tbxStatus") == "RUN");
-            System.Threading.Thread.Sleep(seconds * 1000);
-            Ui.Click(M, "btnPowerStart");
-            Ui.WaitFor(() => Ui.Text(M, "tbxStatus") == "STOP");
-        }
-
         [Fact]
         public void ExportWritesTheLogAndFaultRecords()
         {
             Ui.Connect();
-            Run(3);
+            Ui.RunFor(3);
             lock (Ui.Device) { Ui.Device.requiredPout = 8000; }
             Ui.Click(M, "btnPowerStart");
             Ui.WaitFor(() => Ui.Text(M, "tbxRealtimeFault") == "0x08");
             Ui.Click(M, "btnFaultUnlock");
             Ui.WaitFor(() => Ui.Text(M, "tbxRealtimeFault") == "0x00");
             lock (Ui.Device) { Ui.Device.requiredPout = 7000; }
-            Run(1);
+            Ui.RunFor(1);
             File.Delete(FMain.g_targetPathDiagnosticLogDataFileStr);
             File.Delete(FMain.g_targetPathDiagnosticFaultDataFileStr);
             Ui.Type(M, "tbxDiagnosticLogDataIndex", "5000");

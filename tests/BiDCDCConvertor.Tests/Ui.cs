@@ -143,6 +143,17 @@ namespace BiDCDCConvertor.Tests
             Assert.Equal(text, Text(Main, "btnPowerStart"));
         }
 
+        /// <summary>Power Start, RUN for the given seconds, then Power Stop and STOP.</summary>
+        public static void RunFor(int seconds)
+        {
+            PowerButton("Power Start");
+            Click(Main, "btnPowerStart");
+            WaitFor(() => Text(Main, "tbxStatus") == "RUN");
+            Thread.Sleep(seconds * 1000);
+            Click(Main, "btnPowerStart");
+            WaitFor(() => Text(Main, "tbxStatus") == "STOP");
+        }
+
         public static void Key(object owner, string control)
         {
             Run(() => Call(Get<Control>(owner, control), "OnKeyUp", new KeyEventArgs(Keys.Enter)));
