@@ -24,7 +24,7 @@ namespace BiDCDCConvertor
         public FAbout()
         {
             InitializeComponent();
-            lblAbout.Text = "ION_BiDCDC_Converter GUI" + Environment.NewLine + Environment.NewLine
+            lblAbout.Text = "BRIRARA_BiDCDC_Converter GUI" + Environment.NewLine + Environment.NewLine
                 + "GUI Version: V" + FMain.GUI_VERSION.ToString("X") + "." + 0x00.ToString("X");
         }
 

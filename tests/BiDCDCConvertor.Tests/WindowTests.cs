@@ -47,12 +47,29 @@ namespace BiDCDCConvertor.Tests
         }
 
         [Fact]
+        public void NoteWindowsOpenHideOnCloseAndOpenAgain()
+        {
+            Form[] notes = { FMain.formPWMLogicOpen, FMain.formCodeMapOpen };
+            Ui.Click(Ui.Main, "btnPWMLogicOpen");
+            Ui.Click(Ui.Main, "btnCodeMapOpen");
+            Ui.WaitFor(() => notes.All(f => f.Visible));
+            Ui.Run(() => { foreach (Form f in notes) f.Close(); });
+            Ui.WaitFor(() => notes.All(f => !f.Visible && !f.IsDisposed));
+            Ui.Click(Ui.Main, "btnPWMLogicOpen");
+            Ui.Click(Ui.Main, "btnCodeMapOpen");
+            Ui.WaitFor(() => notes.All(f => f.Visible));
+            Ui.Run(() => { foreach (Form f in notes) f.Close(); });
+        }
+
+        [Fact]
         public void AboutShowsInItsTabAndAsAWindow()
         {
             TabControl tabs = Ui.Get<TabControl>(Ui.Main, "tabControl1");
             Ui.Run(() => tabs.SelectedIndex = 3);
             Assert.Same(tabs.TabPages[3], Ui.Run(() => FAbout.GetIntance.Parent));
-            Assert.Contains("V2.0", Ui.Run(() => FAbout.GetIntance.lblAbout.Text));
+            string about = Ui.Run(() => FAbout.GetIntance.lblAbout.Text);
+            Assert.StartsWith("BRIRARA_BiDCDC_Converter GUI" + Environment.NewLine, about);
+            Assert.Contains("V2.0", about);
             int before = Ui.Run(() => Application.OpenForms.OfType<FAbout>().Count());
             Ui.Click(Ui.Main, "btnAbout");
             Assert.Equal(before + 1, Ui.Run(() => Application.OpenForms.OfType<FAbout>().Count()));
