@@ -279,23 +279,23 @@ namespace BiDCDCConvertor
 
         public bool StrIsHexadecimal(string str)
         {
-            bool isHex = System.Text.RegularExpressions.Regex.IsMatch(str, "[A-Fa-f0-9]+$");
+            bool isHex = System.Text.RegularExpressions.Regex.IsMatch(str, "^(0[xX])?[A-Fa-f0-9]+$");
             return isHex;
         }
 
         public bool IsOctal(string str)
         {
-            return System.Text.RegularExpressions.Regex.IsMatch(str, "[0-7]+$");
+            return System.Text.RegularExpressions.Regex.IsMatch(str, "^[0-7]+$");
         }
 
         public bool IsBinary(string str)
         {
-            return System.Text.RegularExpressions.Regex.IsMatch(str, "[0-1]+$");
+            return System.Text.RegularExpressions.Regex.IsMatch(str, "^[0-1]+$");
         }
 
         public bool IsDecimal(string str)
         {
-            return System.Text.RegularExpressions.Regex.IsMatch(str, "[0-9]+$");
+            return System.Text.RegularExpressions.Regex.IsMatch(str, "^-?[0-9]*\\.?[0-9]+$");
         }
 
         void btnSend_Click(object sender, EventArgs e)
@@ -834,9 +834,11 @@ namespace BiDCDCConvertor
             // Power channels are current times voltage.
             OsciWindow.g_osciValue[16] = g_PSComm.cbus * g_PSComm.vbusDeepFilt;
             OsciWindow.g_osciValue[17] = g_PSComm.chv * g_PSComm.vhvDeepFilt;
-            // Convert.ToDecimal throws FormatException on non-numeric text, and this runs inside
-            // reply parsing.
-            OsciWindow.g_osciValue[18] = (float)(Convert.ToDecimal(tbxEfficiency.Text));
+            // This runs inside reply parsing on the receive thread, which can read the box while
+            // the UI timer rewrites it: text that does not parse keeps the last value.
+            decimal efficiency;
+            if (decimal.TryParse(tbxEfficiency.Text, out efficiency))
+                OsciWindow.g_osciValue[18] = (float)efficiency;
             OsciWindow.g_osciValue[19] = g_mscRx.testReserved;
         }
 

@@ -150,6 +150,8 @@ namespace BiDCDCConvertor
                 // Everything below assumes one whole frame per receive. g_recvlength is the frame
                 // size minus the 8 framing bytes, and it is used only for display.
                 int n1 = t.EndReceive(ar);           //读取客户端发送的数据
+                // Zero bytes means the converter closed the link: receiving ends here.
+                if (n1 == 0) return;
                 g_recvlength = n1 - 8;//输出长度
 
                 // The bytes are copied out of the shared receive buffer before parsing, and
@@ -158,7 +160,15 @@ namespace BiDCDCConvertor
                 byte[] temp = new byte[n1];
                 Array.Copy(buffer, temp, n1);//将接收到的数据拷贝到temp
 
-                Data_Reading(temp);
+                // A fault while parsing is logged and receiving goes on; only a socket error ends it.
+                try
+                {
+                    Data_Reading(temp);
+                }
+                catch (Exception parseError)
+                {
+                    Console.WriteLine(parseError.Message);
+                }
                 //处理报文
 
                 messLogSingleTempStr = System.DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.ffff") + " : Receive " + "Length:[0x" + g_recvlength.ToString("X2") + "] ";
@@ -191,8 +201,8 @@ namespace BiDCDCConvertor
                 }
                 g_messLogListShowStr = tempFaultStrPre;
                 g_messLogSingleSendTempStr = null;
-                // Receiving is re-armed only on the success path. An exception above ends this
-                // callback without issuing another BeginReceive.
+                // Receiving is re-armed only on the success path. A socket exception above ends
+                // this callback without issuing another BeginReceive.
                 t.BeginReceive(buffer, 0, buffer.Length, SocketFlags.None, new AsyncCallback(ReceiveMessage), t);
             }
             catch (Exception e)
@@ -224,9 +234,9 @@ namespace BiDCDCConvertor
             if (g_PSComm.rxLen > 0)
             {
                 g_PSComm.rxSpaceTimeouts++;
-                // Once commTimeouts passes 4, a partly received frame is counted as a timeout and
-                // dropped.
-                if (g_PSComm.commTimeouts > 4)
+                // Once no byte has come for more than 4 ticks, a partly received frame is counted
+                // as a timeout and dropped.
+                if (g_PSComm.rxSpaceTimeouts > 4)
                 {
                     g_PSComm.timeoutErrCnt++;
                     g_PSComm.rxLen = 0; /* reset packet reassembly */

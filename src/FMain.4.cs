@@ -143,14 +143,21 @@ namespace BiDCDCConvertor
                     else
                     {
                         // Casting from decimal truncates toward zero and throws OverflowException
-                        // when the value is out of range, and this method does not catch it. 12.7
-                        // becomes 12, while 70000 for a ushort field or 256 for a byte field
-                        // throws. The write-back below shows the user the truncated value that is
-                        // actually sent.
-                        g_mscTxParaUpdate.requiredVout = (ushort)Convert.ToDecimal(tbxUoutSet.Text);       //Textbox 轉換
-                        g_mscTxParaUpdate.requiredPout = (ushort)Convert.ToDecimal(tbxPoutSet.Text);
-                        g_mscTxParaUpdate.requiredIout = (byte)Convert.ToDecimal(tbxIoutSet.Text);
-                        g_mscTxParaUpdate.reservedSet = (byte)Convert.ToDecimal(tbxReservedSet.Text);
+                        // when the value is out of range. 12.7 becomes 12, while 70000 for a ushort
+                        // field or 256 for a byte field is refused with the message, and from that
+                        // field on the last valid values stay. The write-back below shows the user
+                        // the value that is actually sent.
+                        try
+                        {
+                            g_mscTxParaUpdate.requiredVout = (ushort)Convert.ToDecimal(tbxUoutSet.Text);       //Textbox 轉換
+                            g_mscTxParaUpdate.requiredPout = (ushort)Convert.ToDecimal(tbxPoutSet.Text);
+                            g_mscTxParaUpdate.requiredIout = (byte)Convert.ToDecimal(tbxIoutSet.Text);
+                            g_mscTxParaUpdate.reservedSet = (byte)Convert.ToDecimal(tbxReservedSet.Text);
+                        }
+                        catch (OverflowException)
+                        {
+                            MessageBox.Show("Enter valid decimal data");
+                        }
                         tbxUoutSet.Text = g_mscTxParaUpdate.requiredVout.ToString();                       //存回Textbox
                         tbxPoutSet.Text = g_mscTxParaUpdate.requiredPout.ToString();
                         tbxIoutSet.Text = g_mscTxParaUpdate.requiredIout.ToString();
@@ -375,6 +382,7 @@ namespace BiDCDCConvertor
                 initButton();
                 btnNotePWMLogic.BackColor = Color.FromArgb(95, 129, 174);               //按鈕打開之後的狀態
                 btnNoteCodeMap.BackColor = Color.Transparent;
+                btnDiagnosticNote.BackColor = Color.Transparent;
 
                 Monitor.Enter(lockObj);         //開啟鎖
                 // A Monitor lock can be re-entered by the thread that owns it, so lockObj alone
@@ -407,6 +415,7 @@ namespace BiDCDCConvertor
                 initButton();
                 btnNotePWMLogic.BackColor = Color.Transparent;
                 btnNoteCodeMap.BackColor = Color.FromArgb(95, 129, 174);
+                btnDiagnosticNote.BackColor = Color.Transparent;
 
                 Monitor.Enter(lockObj);         //開啟鎖
                 if (formSwitchFlag == false)
@@ -434,7 +443,9 @@ namespace BiDCDCConvertor
             try                        //用try確保出問題的時候鎖一定開的開
             {
                 initButton();
-                btnNoteCodeMap.BackColor = Color.FromArgb(95, 129, 174);
+                btnNotePWMLogic.BackColor = Color.Transparent;
+                btnNoteCodeMap.BackColor = Color.Transparent;
+                btnDiagnosticNote.BackColor = Color.FromArgb(95, 129, 174);
                 Monitor.Enter(lockObj);         //開啟鎖
                 if (formSwitchFlag == false)
                 {
@@ -485,8 +496,16 @@ namespace BiDCDCConvertor
                     else
                     {
                         // Convert.ToUInt32 with base 16 accepts an optional 0x prefix, so "0x1F"
-                        // and "1F" both give 31. More than 8 hex digits throws OverflowException.
-                        g_mscTxMemoryQuery.writedAddress = Convert.ToUInt32(address, 16);
+                        // and "1F" both give 31. More than 8 hex digits is refused.
+                        try
+                        {
+                            g_mscTxMemoryQuery.writedAddress = Convert.ToUInt32(address, 16);
+                        }
+                        catch (OverflowException)
+                        {
+                            MessageBox.Show("Enter valid hexadecimal data");
+                            return;
+                        }
                         // Bit 0x01 marks a pending address write. It is ORed in so that a pending
                         // value write (0x02) is kept, and both bits are cleared once
                         // MSC_MEMORY_QUERY packs them.
@@ -519,8 +538,16 @@ namespace BiDCDCConvertor
                     else
                     {
                         // The hex path writes all 64 bits exactly as typed, whatever value type is
-                        // selected.
-                        g_mscTxMemoryQuery.writedAddressData = Convert.ToUInt64(address, 16);
+                        // selected. More than 16 hex digits is refused.
+                        try
+                        {
+                            g_mscTxMemoryQuery.writedAddressData = Convert.ToUInt64(address, 16);
+                        }
+                        catch (OverflowException)
+                        {
+                            MessageBox.Show("Enter valid hexadecimal data");
+                            return;
+                        }
                         g_mscTxMemoryQuery.addressOperatedStatus = (byte)(g_mscTxMemoryQuery.addressOperatedStatus | 0x02);
                         g_PSComm.txAddressRWClickCnt += 1;
                     }
@@ -538,33 +565,41 @@ namespace BiDCDCConvertor
                         // dataU64, so a U8 or U16 value is sent with nothing left over. If none of
                         // the type buttons is checked, 0 is sent.
                         tmpData.dataU64 = 0;
-                        dAddress = Convert.ToDecimal(value);
-                        if (rbtAddressValueTypeU8.Checked)
+                        try
                         {
-                            // For the integer types, converting from decimal truncates fractions
-                            // and throws OverflowException outside the type's range. The float and
-                            // double conversions round instead.
-                            tmpData.dataU8[0] = (byte)dAddress;
+                            dAddress = Convert.ToDecimal(value);
+                            if (rbtAddressValueTypeU8.Checked)
+                            {
+                                // For the integer types, converting from decimal truncates fractions
+                                // and a value outside the type's range is refused. The float and double
+                                // conversions round instead.
+                                tmpData.dataU8[0] = (byte)dAddress;
+                            }
+                            else if (rbtAddressValueTypeU16.Checked)
+                            {
+                                tmpData.dataU16[0] = (ushort)dAddress;
+                            }
+                            else if (rbtAddressValueTypeU32.Checked)
+                            {
+                                tmpData.dataU32[0] = (uint)dAddress;
+                            }
+                            else if (rbtAddressValueTypeU64.Checked)
+                            {
+                                tmpData.dataU64 = (ulong)dAddress;
+                            }
+                            else if (rbtAddressValueTypeF32.Checked)
+                            {
+                                tmpData.dataF32[0] = (float)dAddress;
+                            }
+                            else if (rbtAddressValueTypeF64.Checked)
+                            {
+                                tmpData.dataF64 = (double)dAddress;
+                            }
                         }
-                        else if (rbtAddressValueTypeU16.Checked)
+                        catch (OverflowException)
                         {
-                            tmpData.dataU16[0] = (ushort)dAddress;
-                        }
-                        else if (rbtAddressValueTypeU32.Checked)
-                        {
-                            tmpData.dataU32[0] = (uint)dAddress;
-                        }
-                        else if (rbtAddressValueTypeU64.Checked)
-                        {
-                            tmpData.dataU64 = (ulong)dAddress;
-                        }
-                        else if (rbtAddressValueTypeF32.Checked)
-                        {
-                            tmpData.dataF32[0] = (float)dAddress;
-                        }
-                        else if (rbtAddressValueTypeF64.Checked)
-                        {
-                            tmpData.dataF64 = (double)dAddress;
+                            MessageBox.Show("Enter valid decimal data");
+                            return;
                         }
                         g_mscTxMemoryQuery.writedAddressData = tmpData.dataU64;
                         g_mscTxMemoryQuery.addressOperatedStatus = (byte)(g_mscTxMemoryQuery.addressOperatedStatus | 0x02);
@@ -725,6 +760,7 @@ namespace BiDCDCConvertor
             lblDownloadProcessBar.Text = "Download percent : ...";
             progressBarDownload.Value = 0;
             progressBarDownload.Maximum = LOAD_BUFF_MAX_LEN;
+            StreamReader bR = null;
             try
             {
                 OpenFileDialog pszImagePath = new OpenFileDialog();
@@ -752,7 +788,7 @@ namespace BiDCDCConvertor
                             MessageBox.Show("Please select the hex file to convert!         ", "Tips");
                             return;
                         }
-                        StreamReader bR = new StreamReader(strPath);    //逐行讀取hex檔
+                        bR = new StreamReader(strPath);    //逐行讀取hex檔
                         g_frameId = 0;
                         g_loadByteLengh = 0;
                         g_checksum = 0;
@@ -854,6 +890,14 @@ namespace BiDCDCConvertor
                 lblDownloadPathStatus.Text = "Invalid HEX file!!!";
                 lblDownloadPathStatus.ForeColor = Color.Red;
                 btnDownload.Enabled = false;
+            }
+            finally
+            {
+                // A file that fails to parse is closed too.
+                if (bR != null)
+                {
+                    bR.Close();
+                }
             }
         }
 //***** 程式下載的按鈕 *****************************

@@ -556,7 +556,8 @@ namespace BiDCDCConvertor
         private void btnConn_Click(object sender, EventArgs e)
         {
             // g_btnConnectFlag toggles between connect (0) and disconnect (1). The flag and the
-            // controls switch to the connected state before the socket connect is attempted.
+            // controls switch to the connected state before the socket connect is attempted, and
+            // back if it fails.
             if (g_btnConnectFlag == 0)
             {
                 g_btnConnectFlag = 1;
@@ -619,6 +620,16 @@ namespace BiDCDCConvertor
                 }
                 catch (Exception ex)
                 {
+                    // A failed connect releases its socket and puts the flag and the controls back
+                    // to the disconnected state before the message is shown.
+                    if (sock != null) sock.Close();
+                    g_btnConnectFlag = 0;
+                    btnConn.Text = "Connect";
+                    btnConn.BackColor = System.Drawing.Color.SpringGreen;
+                    btnPowerStart.BackColor = System.Drawing.Color.Transparent;
+                    btnOpenFile.Enabled = btnPowerStart.Enabled = btnSend.Enabled = btnDirection.Enabled = btnSR.Enabled = false;
+                    tbxUoutSet.Enabled = tbxIoutSet.Enabled = tbxPoutSet.Enabled = tbxReservedSet.Enabled = false;
+                    btnRead.Enabled = btnDefault.Enabled = btnUpdate.Enabled = btnDiagnosticCmd.Enabled = LoopScanWindow.btnLoopScanStart.Enabled = false;
                     System.Windows.Forms.MessageBox.Show("Failed to connect to  the servicer...please check whether the servicer is open!!\n\n" + ex);
                     formWifiTest.lblError.Text = "Failed to connect to  the servicer...please check whether the servicer is open!!\n\n" + ex;
                 }

@@ -420,9 +420,17 @@ namespace BiDCDCConvertor
 
         private void btnLoopScanStart_Retry()
         {
-            m_fAmplitude = (float)Convert.ToDouble(tbxAmplitude.Text);
-            m_fFreqStart = (float)Convert.ToDouble(tbxFreqStart.Text);
-            m_fFreqEnd = (float)Convert.ToDouble(tbxFreqEnd.Text) + m_fFreqStart;
+            // If a box was edited during the scan into text that is not a number, the values from
+            // that box on stay as the scan had them.
+            try
+            {
+                m_fAmplitude = (float)Convert.ToDouble(tbxAmplitude.Text);
+                m_fFreqStart = (float)Convert.ToDouble(tbxFreqStart.Text);
+                m_fFreqEnd = (float)Convert.ToDouble(tbxFreqEnd.Text) + m_fFreqStart;
+            }
+            catch (Exception)
+            {
+            }
             lblPm.Text = "BodePhaseMargin = ";
             lblGm.Text = "BodeGainMargin    = ";
             g_resultStr = "_";
@@ -616,12 +624,12 @@ namespace BiDCDCConvertor
 
         /// <summary>
         /// This overwrites path with UTF-16 text. sb must not be null, because only IOException is
-        /// caught. Its message box appears once per form lifetime, since closeTxtFlag is never
-        /// cleared.
+        /// caught. Its message box appears once for each failed export.
         /// </summary>
         public void BodeExportToTxt(string path, string sb)
         {
             StreamWriter sw = null;
+            closeTxtFlag = 0;
             try
             {
                 sw = new StreamWriter(path, false, Encoding.Unicode);

@@ -42,6 +42,25 @@ namespace BiDCDCConvertor.Tests
         }
 
         [Fact]
+        public void LinkLossEndsReceivingAndAFailedConnectGoesBackToConnect()
+        {
+            Ui.Connect();
+            Ui.Device.Shutdown();
+            Ui.WaitFor(() => !Ui.Device.connected);
+            System.Threading.Thread.Sleep(1000);
+            // The closed link is not read again and again as empty receives.
+            Assert.DoesNotContain("Length:[0xFFFFFFF8]", Ui.Run(() => FMain.g_messLogListShowStr));
+            Ui.Click(M, "btnConn");
+            Ui.Click(M, "btnConn");
+            Assert.StartsWith("Failed to connect", Ui.MessageBoxText());
+            Assert.Equal("Connect", Ui.Text(M, "btnConn"));
+            Assert.False(Ui.Run(() => Ui.Get<Button>(M, "btnPowerStart").Enabled || Ui.Get<Button>(M, "btnUpdate").Enabled));
+            Ui.Device.Start();
+            Ui.Click(M, "btnConn");
+            Ui.WaitFor(() => Ui.Device.connected && Ui.Text(M, "tbxStatus") == "STOP");
+        }
+
+        [Fact]
         public void LiveStatusAndVersionsShowTheConverterState()
         {
             Ui.Connect();
@@ -90,6 +109,10 @@ namespace BiDCDCConvertor.Tests
             Assert.Equal("Enter valid decimal data", Ui.MessageBoxText());
             // The frame still goes out, with the last valid values.
             Ui.WaitFor(() => Ui.Device.requiredVout == 650);
+            Ui.Type(M, "tbxUoutSet", "70000");
+            Ui.Click(M, "btnUpdate");
+            Assert.Equal("Enter valid decimal data", Ui.MessageBoxText());
+            Ui.WaitFor(() => Ui.Text(M, "tbxUoutSet") == "650");
             Setpoints(700, 7000, 10, 0, 0);
             Ui.Click(M, "btnRead");
             Ui.WaitFor(() => Ui.Text(M, "tbxUoutSet") == "700");
@@ -159,6 +182,10 @@ namespace BiDCDCConvertor.Tests
             Ui.Key(M, "tbxValueRead");
             Assert.Equal("0x4D2", Ui.Text(M, "tbxValueRead"));
             Assert.Equal("2.5", WriteAndReadBack("rbtAddressValueTypeF32", "2.5"));
+            Ui.Check(M, "rbtAddressValueTypeU8");
+            Ui.Type(M, "tbxValueWrite", "300");
+            Ui.Key(M, "tbxValueWrite");
+            Assert.Equal("Enter valid decimal data", Ui.MessageBoxText());
         }
 
         [Fact]
@@ -173,6 +200,8 @@ namespace BiDCDCConvertor.Tests
             Ui.Click(M, "btn_osci");
             Ui.WaitFor(() => osci.LoggerChart.Series[0].Points.Count > 2);
             Assert.Equal(400, Ui.Run(() => osci.LoggerChart.Series["Vbus"].Points.Last().YValues[0]));
+            // Reply parsing may read the efficiency box while the timer rewrites it.
+            Ui.Run(() => { M.tbxEfficiency.Text = ""; M.OsciValueLoad(); });
             Ui.Run(() => osci.Close());
             Assert.False(Ui.Run(() => osci.Visible));
             int count = Ui.Run(() => osci.LoggerChart.Series[0].Points.Count);

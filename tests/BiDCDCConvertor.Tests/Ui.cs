@@ -154,9 +154,10 @@ namespace BiDCDCConvertor.Tests
             WaitFor(() => Text(Main, "tbxStatus") == "STOP");
         }
 
+        /// <summary>Presses Enter in a control, posted like Click.</summary>
         public static void Key(object owner, string control)
         {
-            Run(() => Call(Get<Control>(owner, control), "OnKeyUp", new KeyEventArgs(Keys.Enter)));
+            Main.BeginInvoke((Action)(() => Call(Get<Control>(owner, control), "OnKeyUp", new KeyEventArgs(Keys.Enter))));
         }
 
         public static void Check(object owner, string control)
