@@ -110,9 +110,10 @@ namespace BiDCDCConvertor.Tests
             // The frame still goes out, with the last valid values.
             Ui.WaitFor(() => Ui.Device.requiredVout == 650);
             Ui.Type(M, "tbxUoutSet", "70000");
+            lock (Ui.Device) { Ui.Device.requiredVout = 0; }
             Ui.Click(M, "btnUpdate");
             Assert.Equal("Enter valid decimal data", Ui.MessageBoxText());
-            Ui.WaitFor(() => Ui.Text(M, "tbxUoutSet") == "650");
+            Ui.WaitFor(() => Ui.Device.requiredVout == 650 && Ui.Text(M, "tbxUoutSet") == "650");
             Setpoints(700, 7000, 10, 0, 0);
             Ui.Click(M, "btnRead");
             Ui.WaitFor(() => Ui.Text(M, "tbxUoutSet") == "700");
