@@ -9,7 +9,7 @@ namespace BiDCDCConvertor
     public class FAbout : Form
     {
         private static FAbout formInstance;
-        public static FAbout GetIntance
+        public static FAbout GetInstance
         {
             get
             {

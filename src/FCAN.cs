@@ -5,7 +5,7 @@ namespace BiDCDCConvertor
 {
     /// <summary>
     /// CAN window behind the "CAN ( test only )" checkbox. FMain polls it every 50 ms through
-    /// Recieve_Tick and unchecks the box once g_canCloseFlag is raised.
+    /// Receive_Tick and unchecks the box once g_canCloseFlag is raised.
     /// </summary>
     public class FCAN : Form
     {
@@ -21,7 +21,7 @@ namespace BiDCDCConvertor
         /// <summary>
         /// Called from FMain's 50 ms timer. A close by the user is passed on as g_canCloseFlag.
         /// </summary>
-        public void Recieve_Tick()
+        public void Receive_Tick()
         {
             if (userClosed)
             {

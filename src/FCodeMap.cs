@@ -10,7 +10,7 @@ namespace BiDCDCConvertor
     public class FCodeMap : Form
     {
         private static FCodeMap formInstance;
-        public static FCodeMap GetIntance
+        public static FCodeMap GetInstance
         {
             get
             {

@@ -24,7 +24,7 @@ namespace BiDCDCConvertor
                 if (g_btnConnectFlag == 1)
                 {
                     g_mscTxConnect.connectUI = 1;//connect active
-                    TransmitMassage(PSC_CMD_ID_E.MSC_CONNECT);
+                    TransmitMessage(PSC_CMD_ID_E.MSC_CONNECT);
                     g_PSComm.swVersionTxCnt++;
                     g_errorCommStr = null;
                     g_PSComm.startFlagErrCnt = 0;
@@ -58,19 +58,19 @@ namespace BiDCDCConvertor
                 if (g_PSComm.btnStartClickCnt > 0)
                 {
                     g_PSComm.btnStartClickCnt--;
-                    TransmitMassage(PSC_CMD_ID_E.MSC_RUN_SET);
+                    TransmitMessage(PSC_CMD_ID_E.MSC_RUN_SET);
                 }
                 else if (g_PSComm.btnDownloadStartClickCnt > 0)
                 {
                     g_PSComm.btnDownloadStartClickCnt--;
-                    TransmitMassage(PSC_CMD_ID_E.MSC_DOWNLOAD_START);
+                    TransmitMessage(PSC_CMD_ID_E.MSC_DOWNLOAD_START);
                 }
                 else if (
                     (g_frameId > g_mscTxDownloadData.frameId) && (g_mscTxDownloadStart.startFlag == 8192)
                     )
                 {
 
-                    TransmitMassage(PSC_CMD_ID_E.MSC_DOWNLOAD_DATA);
+                    TransmitMessage(PSC_CMD_ID_E.MSC_DOWNLOAD_DATA);
                     g_PSComm.btnDownloadStartRetryCnt = 0;
                     // ProgressBar.Value throws ArgumentOutOfRangeException outside
                     // Minimum..Maximum, so the bar's Maximum must cover g_frameId. Example: frame
@@ -87,55 +87,55 @@ namespace BiDCDCConvertor
                 else if (g_PSComm.downloadEndCnt > 0)
                 {
                     g_PSComm.downloadEndCnt--;
-                    TransmitMassage(PSC_CMD_ID_E.MSC_LOAD_END);
+                    TransmitMessage(PSC_CMD_ID_E.MSC_LOAD_END);
                 }
                 else if (g_PSComm.btnReadClickCnt > 0)
                 {
                     g_PSComm.btnReadClickCnt--;
-                    TransmitMassage(PSC_CMD_ID_E.MSC_PARA_READ);
+                    TransmitMessage(PSC_CMD_ID_E.MSC_PARA_READ);
                 }
                 else if (g_PSComm.btnUpdateClickCnt > 0)
                 {
                     g_PSComm.btnUpdateClickCnt--;
-                    TransmitMassage(PSC_CMD_ID_E.MSC_PARA_UPDATE);
+                    TransmitMessage(PSC_CMD_ID_E.MSC_PARA_UPDATE);
                 }
                 else if (g_PSComm.btnUnlockClickCnt > 0)
                 {
                     g_PSComm.btnUnlockClickCnt--;
-                    TransmitMassage(PSC_CMD_ID_E.MSC_UNLOCK);
+                    TransmitMessage(PSC_CMD_ID_E.MSC_UNLOCK);
                 }
                 else if (LoopScanWindow.g_loopScanStartFlag == 1)
                 {
                     LoopScanWindow.g_loopScanStartFlag = 0;
-                    TransmitMassage(PSC_CMD_ID_E.MSC_LOOPSCAN_START);
+                    TransmitMessage(PSC_CMD_ID_E.MSC_LOOPSCAN_START);
                 }
                 else if (LoopScanWindow.g_loopScanDataFlag == 1)
                 {
                     LoopScanWindow.g_loopScanDataFlag = 0;
-                    TransmitMassage(PSC_CMD_ID_E.MSC_LOOPSCAN_DATA);
+                    TransmitMessage(PSC_CMD_ID_E.MSC_LOOPSCAN_DATA);
                 }
                 else if (LoopScanWindow.g_loopScanEndFlag == 1)
                 {
                     LoopScanWindow.g_loopScanEndFlag = 0;
-                    TransmitMassage(PSC_CMD_ID_E.MSC_LOOPSCAN_STOP);
+                    TransmitMessage(PSC_CMD_ID_E.MSC_LOOPSCAN_STOP);
 
                 }
                 else if (g_PSComm.txAddressRWClickCnt > 0)
                 {
                     g_PSComm.txAddressRWClickCnt--;
-                    TransmitMassage(PSC_CMD_ID_E.MSC_MEMORY_QUERY);
+                    TransmitMessage(PSC_CMD_ID_E.MSC_MEMORY_QUERY);
                 }
                 else if (g_PSComm.infoExchangeTxFlag == 1)
                 {
                     g_PSComm.infoExchangeTxFlag = 0;
                     // Set before the send so the outgoing message carries it.
                     g_mscTx.pcTimeUpdateFlag = 1;
-                    TransmitMassage(PSC_CMD_ID_E.MSC_INFO_MSG_EXCHANGE);
+                    TransmitMessage(PSC_CMD_ID_E.MSC_INFO_MSG_EXCHANGE);
                 }
                 else if (g_PSComm.swVersionTxCnt > 0)
                 {
                     g_PSComm.swVersionTxCnt--;
-                    TransmitMassage(PSC_CMD_ID_E.MSC_SW_VERSION);
+                    TransmitMessage(PSC_CMD_ID_E.MSC_SW_VERSION);
                 }
                 else
                 {
@@ -188,7 +188,7 @@ namespace BiDCDCConvertor
             //diagnostic 
             if (g_mscTxDiagnosticLog.diagnosticLogCnt > 0)
             {
-                TransmitMassage(PSC_CMD_ID_E.MSC_DIAGNOSTIC_LOG);
+                TransmitMessage(PSC_CMD_ID_E.MSC_DIAGNOSTIC_LOG);
                 g_mscTxDiagnosticLog.diagnosticLogCnt--;
 
                 lblDiagnosticMessageInfoShow();
@@ -215,7 +215,7 @@ namespace BiDCDCConvertor
                     g_mscTxDiagnosticFault.storageFaultIndex = 9;
                     tbxDiagnosticDataIndex.Text = g_mscTxDiagnosticFault.storageFaultIndex.ToString();
                 }
-                TransmitMassage(PSC_CMD_ID_E.MSC_DIAGNOSTIC_FAULT);
+                TransmitMessage(PSC_CMD_ID_E.MSC_DIAGNOSTIC_FAULT);
             }
         }
         private static bool IsHexadecimal(string str)
@@ -473,7 +473,7 @@ namespace BiDCDCConvertor
 
         //get diagnostic data
 
-        public unsafe static void DiagnosticRowStr(int pecketIndexOffset, string[,] row, ushort index)
+        public unsafe static void DiagnosticRowStr(int packetIndexOffset, string[,] row, ushort index)
         {
             FEE_DATA_U fee_data = new FEE_DATA_U();
             unsafe
@@ -483,7 +483,7 @@ namespace BiDCDCConvertor
                 {
                     // Each packet sits at DIAGNOSTIC_DATA_OFFSET plus its own offset in the
                     // receive buffer.
-                    fee_data.data[i] = (buff[i + DIAGNOSTIC_DATA_OFFSET + pecketIndexOffset]);
+                    fee_data.data[i] = (buff[i + DIAGNOSTIC_DATA_OFFSET + packetIndexOffset]);
                 }
                 // feeDate packs the year minus 2000 in bits 0..5, month in 6..9, day in 10..14,
                 // hour in 15..19, minute in 20..25 and second in 26..31, so years run 2000..2063.
@@ -706,9 +706,9 @@ namespace BiDCDCConvertor
                         break;
 
                     case (byte)PSC_CMD_ID_E.MSC_PARA_READ:
-                        g_mscRxParaRead.resever5 = ps_data.mscRxParaRead.resever5;
-                        g_mscRxParaRead.resever6 = ps_data.mscRxParaRead.resever6;
-                        g_mscRxParaRead.resever7 = ps_data.mscRxParaRead.resever7;
+                        g_mscRxParaRead.reserved5 = ps_data.mscRxParaRead.reserved5;
+                        g_mscRxParaRead.reserved6 = ps_data.mscRxParaRead.reserved6;
+                        g_mscRxParaRead.reserved7 = ps_data.mscRxParaRead.reserved7;
                         g_mscRxParaRead.ManufactureDate = ps_data.mscRxParaRead.ManufactureDate;
                         g_mscRxParaRead.runTimeMinTotal = ps_data.mscRxParaRead.runTimeMinTotal;
 

@@ -978,7 +978,7 @@ namespace BiDCDCConvertor
 			this.tbxValueRead.Name = "tbxValueRead";
 			this.tbxValueRead.Size = new System.Drawing.Size(160, 20);
 			this.tbxValueRead.TabIndex = 43;
-			this.tbxValueRead.KeyUp += new KeyEventHandler(this.tbxValueRead_Keyup);
+			this.tbxValueRead.KeyUp += new KeyEventHandler(this.tbxValueRead_KeyUp);
 			//
 			// rbtValueReadHex
 			//
@@ -1103,7 +1103,7 @@ namespace BiDCDCConvertor
 			this.tbxValueWrite.Name = "tbxValueWrite";
 			this.tbxValueWrite.Size = new System.Drawing.Size(160, 20);
 			this.tbxValueWrite.TabIndex = 42;
-			this.tbxValueWrite.KeyUp += new KeyEventHandler(this.tbxValueWrite_KeyuP);
+			this.tbxValueWrite.KeyUp += new KeyEventHandler(this.tbxValueWrite_KeyUp);
 			//
 			// rbtValueWriteHex
 			//

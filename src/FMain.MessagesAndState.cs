@@ -148,7 +148,7 @@ namespace BiDCDCConvertor
 
         //loader downlaod variable
         public static int g_lineAddr = 0;
-        public static int g_loadByteLengh = 0;
+        public static int g_loadByteLength = 0;
         public static UInt16 g_frameId = 0;
         /// <summary>
         /// 0x60000 is 393216 bytes, which at 256 bytes per download data frame is 1536 frames, well
@@ -420,17 +420,17 @@ namespace BiDCDCConvertor
             /// 17 bytes precede cllcCmd (7 + 2 + 3 + 1 + 4), matching the 17 reserved bytes at the
             /// start of MSC_GUI2CLLC_PARA_UPDATE_MSG.
             /// </summary>
-            public Byte resever4;
-            public Byte resever5;
-            public Byte resever6;
-            public Byte resever7;
-            public Byte resever8;
-            public Byte resever9;
-            public Byte resever10;
+            public Byte reserved4;
+            public Byte reserved5;
+            public Byte reserved6;
+            public Byte reserved7;
+            public Byte reserved8;
+            public Byte reserved9;
+            public Byte reserved10;
             public UInt16 ManufactureDate;
-            public Byte resever13;
-            public Byte resever14;
-            public Byte resever15;
+            public Byte reserved13;
+            public Byte reserved14;
+            public Byte reserved15;
             public Byte bootCounts;
             public UInt32 runTimeMinTotal;
 
@@ -440,14 +440,14 @@ namespace BiDCDCConvertor
             public Byte requiredIout;
             public Byte reservedSet;
 
-            public Byte resever29;
-            public Byte resever30;
-            public Byte resever31;
-            public Byte resever32;
-            public Byte resever33;
-            public Byte resever34;
-            public Byte resever35;
-            public Byte resever36;
+            public Byte reserved29;
+            public Byte reserved30;
+            public Byte reserved31;
+            public Byte reserved32;
+            public Byte reserved33;
+            public Byte reserved34;
+            public Byte reserved35;
+            public Byte reserved36;
         }
 
         [StructLayout(LayoutKind.Sequential, Pack = 1)]

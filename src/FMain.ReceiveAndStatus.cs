@@ -667,11 +667,11 @@ namespace BiDCDCConvertor
         /// </summary>
         private void btnX_Click(object sender, EventArgs e)
         {
-            Form form = FWifiTest.GetIntance;
+            Form form = FWifiTest.GetInstance;
             switch (tabControl1.SelectedIndex)
             {
                 case 3:
-                    form = FAbout.GetIntance;
+                    form = FAbout.GetInstance;
                     break;
                 default:
                     return;

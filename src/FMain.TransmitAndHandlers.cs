@@ -12,7 +12,7 @@ namespace BiDCDCConvertor
 {
     public partial class FMain : Form           //派生自父类Form
     {
-        public unsafe void TransmitMassage(PSC_CMD_ID_E cmd)
+        public unsafe void TransmitMessage(PSC_CMD_ID_E cmd)
         {
             PS_DATA_U c = new PS_DATA_U();
             ushort len = CommandSendLength(cmd);
@@ -65,7 +65,7 @@ namespace BiDCDCConvertor
                 case PSC_CMD_ID_E.MSC_LOAD_END:                                    //%下載檔案結束
                     c.mscTxDownloadEnd.endFlag = 16384;                            //檢查下載的檔案是否Ok
                     c.mscTxDownloadEnd.checksum = g_checksum;
-                    c.mscTxDownloadEnd.length = (uint)g_loadByteLengh;
+                    c.mscTxDownloadEnd.length = (uint)g_loadByteLength;
                     break;
 
                 case PSC_CMD_ID_E.MSC_CONNECT:                                     //對應主控
@@ -520,7 +520,7 @@ namespace BiDCDCConvertor
             }
         }
 
-        private unsafe void tbxValueWrite_KeyuP(object sender, KeyEventArgs e)
+        private unsafe void tbxValueWrite_KeyUp(object sender, KeyEventArgs e)
         {
             string address;
             string value;
@@ -609,7 +609,7 @@ namespace BiDCDCConvertor
             }
         }
 
-        private unsafe void tbxValueRead_Keyup(object sender, KeyEventArgs e)
+        private unsafe void tbxValueRead_KeyUp(object sender, KeyEventArgs e)
         {
             TYPE_DATA_U rcvAddressData = new TYPE_DATA_U();
             string specifiedAddressData = null;
@@ -790,7 +790,7 @@ namespace BiDCDCConvertor
                         }
                         bR = new StreamReader(strPath);    //逐行讀取hex檔
                         g_frameId = 0;
-                        g_loadByteLengh = 0;
+                        g_loadByteLength = 0;
                         g_checksum = 0;
                         Array.Clear(g_loadbuff, 0, LOAD_BUFF_MAX_LEN);      //清空記憶體
                         while ((result = bR.ReadLine()) != null)
@@ -820,22 +820,22 @@ namespace BiDCDCConvertor
                                                 // index 0. The record address computed above does
                                                 // not choose where they go, so any gaps between
                                                 // records are closed up.
-                                                g_loadbuff[g_loadByteLengh] = (byte)Int32.Parse(result.Substring(9 + i * 2, 2), System.Globalization.NumberStyles.HexNumber);    //取的實際8bit資料拿來傳送
+                                                g_loadbuff[g_loadByteLength] = (byte)Int32.Parse(result.Substring(9 + i * 2, 2), System.Globalization.NumberStyles.HexNumber);    //取的實際8bit資料拿來傳送
                                                 // The checksum is the plain sum of every data byte
                                                 // and is sent later in MSC_LOAD_END. Bytes 0x01 and
                                                 // 0xFF add 0x100.
-                                                g_checksum += g_loadbuff[g_loadByteLengh];
-                                                g_loadByteLengh++;
-                                                if (g_loadByteLengh % 256 == 0)
+                                                g_checksum += g_loadbuff[g_loadByteLength];
+                                                g_loadByteLength++;
+                                                if (g_loadByteLength % 256 == 0)
                                                 {
                                                     // g_frameId is the byte count rounded up to whole
                                                     // 256-byte frames: 300 bytes give 2 frames, 512 give
                                                     // 2 and 513 give 3.
-                                                    g_frameId = (ushort)(g_loadByteLengh / 256);
+                                                    g_frameId = (ushort)(g_loadByteLength / 256);
                                                 }
                                                 else
                                                 {
-                                                    g_frameId = (ushort)(g_loadByteLengh / 256 + 1);
+                                                    g_frameId = (ushort)(g_loadByteLength / 256 + 1);
                                                 }
                                             }
                                         }
@@ -843,7 +843,7 @@ namespace BiDCDCConvertor
                                         // dialog opens. If there is more data than the bar maximum
                                         // or the length of g_loadbuff, the code throws and ends in
                                         // the invalid-file branch.
-                                        progressBarDownload.Value = g_loadByteLengh;
+                                        progressBarDownload.Value = g_loadByteLength;
                                     }
                                     else if (result.Substring(7, 2) == "04")                                                                                //擴展線性位址
                                     {
@@ -858,9 +858,9 @@ namespace BiDCDCConvertor
                                 }
                             }
                         }
-                        // An empty file, or one without data records, leaves g_loadByteLengh at 0
+                        // An empty file, or one without data records, leaves g_loadByteLength at 0
                         // and keeps Download disabled.
-                        if (g_loadByteLengh > 0)
+                        if (g_loadByteLength > 0)
                         {
                             lblDownloadPathStatus.Text = "Valid HEX imported! Checksum: 0x" + g_checksum.ToString("X8");
                             lblDownloadPathStatus.ForeColor = Color.Blue;
@@ -945,7 +945,7 @@ namespace BiDCDCConvertor
             TimerTask();
             tbxMessageLog.SelectionStart = 0;
             tbxMessageLog.ScrollToCaret();
-            formCAN.Recieve_Tick();
+            formCAN.Receive_Tick();
             timer1.Enabled = true;
         }
 

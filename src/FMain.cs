@@ -9,11 +9,11 @@ namespace BiDCDCConvertor
     public partial class FMain : Form
     {
         /// <summary>
-        /// Single shared main form. It is created on the first read of GetIntance and the same
+        /// Single shared main form. It is created on the first read of GetInstance and the same
         /// object is returned after that. Other forms reach the main form through this property.
         /// </summary>
         private static FMain formInstance;
-        public static FMain GetIntance
+        public static FMain GetInstance
         {
             get
             {
@@ -453,11 +453,11 @@ namespace BiDCDCConvertor
             #region SubForm Initialize
             // Sub-forms are fetched before initButton, because initButton's error path writes to
             // formWifiTest.lblError.
-            formWifiTest = FWifiTest.GetIntance;
-            formNote = FNote.GetIntance;
-            formCodeMap = FCodeMap.GetIntance;
-            formPWMLogic = FPWMLogic.GetIntance;
-            LoopScanWindow = OpenLoopScanWindow.GetIntance;
+            formWifiTest = FWifiTest.GetInstance;
+            formNote = FNote.GetInstance;
+            formCodeMap = FCodeMap.GetInstance;
+            formPWMLogic = FPWMLogic.GetInstance;
+            LoopScanWindow = OpenLoopScanWindow.GetInstance;
             ShowForm(pnlCenter, formPWMLogic);
             // sock is still null at construction. The connect handler hands the live socket to the
             // Wi-Fi test form again once connected.
@@ -610,7 +610,7 @@ namespace BiDCDCConvertor
                     // connectUI = 1 marks this MSC_CONNECT frame as a connect request. The
                     // disconnect branch sends the same command with 0.
                     g_mscTxConnect.connectUI = 1;
-                    TransmitMassage(PSC_CMD_ID_E.MSC_CONNECT);
+                    TransmitMessage(PSC_CMD_ID_E.MSC_CONNECT);
 
                     // Receiving is started after the connect frame is sent. A reply that arrives
                     // earlier waits in the socket's receive buffer, so it is not lost.
@@ -665,7 +665,7 @@ namespace BiDCDCConvertor
                 // The disconnect is only signalled to the unit through the same MSC_CONNECT
                 // command with connectUI = 0. The socket object is left in place here.
                 g_mscTxConnect.connectUI = 0;
-                TransmitMassage(PSC_CMD_ID_E.MSC_CONNECT);
+                TransmitMessage(PSC_CMD_ID_E.MSC_CONNECT);
             }
         }
         #endregion

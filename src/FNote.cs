@@ -9,7 +9,7 @@ namespace BiDCDCConvertor
     public class FNote : Form
     {
         private static FNote formInstance;
-        public static FNote GetIntance
+        public static FNote GetInstance
         {
             get
             {

@@ -10,7 +10,7 @@ namespace BiDCDCConvertor
     public class FPWMLogic : Form
     {
         private static FPWMLogic formInstance;
-        public static FPWMLogic GetIntance
+        public static FPWMLogic GetInstance
         {
             get
             {

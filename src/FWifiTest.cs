@@ -11,7 +11,7 @@ namespace BiDCDCConvertor
     public class FWifiTest : Form
     {
         private static FWifiTest formInstance;
-        public static FWifiTest GetIntance
+        public static FWifiTest GetInstance
         {
             get
             {

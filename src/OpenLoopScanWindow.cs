@@ -43,7 +43,7 @@ namespace BiDCDCConvertor
         /// the parameterless constructor, so MainWindow stays null and the chart mouse handlers are
         /// hooked.
         /// </summary>
-        public static OpenLoopScanWindow GetIntance
+        public static OpenLoopScanWindow GetInstance
         {
             get
             {
@@ -152,7 +152,7 @@ namespace BiDCDCConvertor
 
         private void LoopScanWindow_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing is cancelled and the form hidden, so the shared instance from GetIntance
+            // Closing is cancelled and the form hidden, so the shared instance from GetInstance
             // stays usable.
             this.Hide();
             e.Cancel = true;
@@ -221,7 +221,7 @@ namespace BiDCDCConvertor
                 // this turns it back into Hz.
                 xValue = Math.Pow(10, xValue);
                 double yValue = ca.AxisY.PixelPositionToValue(e.Y);
-                this.lblMousePosion.Text = "MousePosion: (" + string.Format("{0:F2} , {1:F2}", xValue, yValue) + ")";
+                this.lblMousePosition.Text = "MousePosion: (" + string.Format("{0:F2} , {1:F2}", xValue, yValue) + ")";
             }
             catch (Exception ep)
             {
@@ -982,7 +982,7 @@ namespace BiDCDCConvertor
             Series series2 = new Series();
             Title title1 = new Title();
             this.LoggerChart = new Chart();
-            this.lblMousePosion = new Label();
+            this.lblMousePosition = new Label();
             this.splitContainer1 = new SplitContainer();
             this.lblLoopScanRetry = new Label();
             this.label3 = new Label();
@@ -1056,14 +1056,14 @@ namespace BiDCDCConvertor
             title1.Text = "Bode diagram";
             this.LoggerChart.Titles.Add(title1);
             // 
-            // lblMousePosion
+            // lblMousePosition
             // 
-            this.lblMousePosion.AutoSize = true;
-            this.lblMousePosion.Location = new System.Drawing.Point(20, 34);
-            this.lblMousePosion.Name = "lblMousePosion";
-            this.lblMousePosion.Size = new System.Drawing.Size(107, 13);
-            this.lblMousePosion.TabIndex = 15;
-            this.lblMousePosion.Text = "MousePointerPosion:";
+            this.lblMousePosition.AutoSize = true;
+            this.lblMousePosition.Location = new System.Drawing.Point(20, 34);
+            this.lblMousePosition.Name = "lblMousePosition";
+            this.lblMousePosition.Size = new System.Drawing.Size(107, 13);
+            this.lblMousePosition.TabIndex = 15;
+            this.lblMousePosition.Text = "MousePointerPosion:";
             // 
             // splitContainer1
             // 
@@ -1086,7 +1086,7 @@ namespace BiDCDCConvertor
             this.splitContainer1.Panel2.Controls.Add(this.label4);
             this.splitContainer1.Panel2.Controls.Add(this.lblPm);
             this.splitContainer1.Panel2.Controls.Add(this.tbxAmplitude);
-            this.splitContainer1.Panel2.Controls.Add(this.lblMousePosion);
+            this.splitContainer1.Panel2.Controls.Add(this.lblMousePosition);
             this.splitContainer1.Panel2.Controls.Add(this.label2);
             this.splitContainer1.Panel2.Controls.Add(this.label1);
             this.splitContainer1.Panel2.Controls.Add(this.groupBox1);
@@ -1288,7 +1288,7 @@ namespace BiDCDCConvertor
         #endregion
 
         private Chart LoggerChart;
-        private Label lblMousePosion;
+        private Label lblMousePosition;
         private SplitContainer splitContainer1;
         private TextBox tbxFreqEnd;
         private TextBox tbxFreqStart;

@@ -8,7 +8,7 @@ namespace BiDCDCConvertor
         [STAThread]
         static void Main()
         {
-            Application.Run(FMain.GetIntance);
+            Application.Run(FMain.GetInstance);
         }
     }
 }

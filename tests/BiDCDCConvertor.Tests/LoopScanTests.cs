@@ -54,7 +54,7 @@ namespace BiDCDCConvertor.Tests
 
             // Mouse over the chart: the label shows the frequency and value under it.
             Ui.Run(() => Ui.Call(chart, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, chart.Width / 2, chart.Height / 2, 0)));
-            Assert.Matches(@"^MousePosion: \(\d+\.\d\d , -?\d+\.\d\d\)$", Ui.Text(W, "lblMousePosion"));
+            Assert.Matches(@"^MousePosion: \(\d+\.\d\d , -?\d+\.\d\d\)$", Ui.Text(W, "lblMousePosition"));
 
             foreach (var mode in new[] { "ChargeCLLCVoltage", "DischargeCLLCVoltage", "DischargeCLLCCurrent" })
             {

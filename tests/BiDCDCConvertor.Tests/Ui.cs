@@ -35,7 +35,7 @@ namespace BiDCDCConvertor.Tests
                         ManualResetEvent shown = new ManualResetEvent(false);
                         Thread thread = new Thread(() =>
                         {
-                            FMain main = FMain.GetIntance;
+                            FMain main = FMain.GetInstance;
                             main.Shown += (s, e) => shown.Set();
                             form = main;
                             Application.Run(main);

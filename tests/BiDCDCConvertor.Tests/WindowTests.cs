@@ -66,8 +66,8 @@ namespace BiDCDCConvertor.Tests
         {
             TabControl tabs = Ui.Get<TabControl>(Ui.Main, "tabControl1");
             Ui.Run(() => tabs.SelectedIndex = 3);
-            Assert.Same(tabs.TabPages[3], Ui.Run(() => FAbout.GetIntance.Parent));
-            string about = Ui.Run(() => FAbout.GetIntance.lblAbout.Text);
+            Assert.Same(tabs.TabPages[3], Ui.Run(() => FAbout.GetInstance.Parent));
+            string about = Ui.Run(() => FAbout.GetInstance.lblAbout.Text);
             Assert.StartsWith("BRIRARA_BiDCDC_Converter GUI" + Environment.NewLine, about);
             Assert.Contains("V2.0", about);
             int before = Ui.Run(() => Application.OpenForms.OfType<FAbout>().Count());
