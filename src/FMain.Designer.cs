@@ -1453,7 +1453,7 @@ namespace BiDCDCConvertor
 			this.btnDiagnosticCmd.TabIndex = 58;
 			this.btnDiagnosticCmd.Text = "Diagnostic Cmd";
 			this.btnDiagnosticCmd.UseVisualStyleBackColor = true;
-			this.btnDiagnosticCmd.Click += new EventHandler(this.btnDiagnosticData_Click);
+			this.btnDiagnosticCmd.Click += new EventHandler(this.btnDiagnosticCmd_Click);
 			//
 			// tbxDiagnosticDataIndex
 			//
@@ -2893,7 +2893,7 @@ namespace BiDCDCConvertor
 			this.MinimizeBox = false;
 			this.Name = "FMain";
 			this.Text = "BRIRARA_BiDCDC_Converter GUI";
-			this.Load += new EventHandler(this.Form1_Load);
+			this.Load += new EventHandler(this.FMain_Load);
 			this.statusStrip1.ResumeLayout(false);
 			this.statusStrip1.PerformLayout();
 			this.tabPage2.ResumeLayout(false);

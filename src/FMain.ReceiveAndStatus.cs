@@ -647,7 +647,7 @@ namespace BiDCDCConvertor
 
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void FMain_Load(object sender, EventArgs e)
         {
             OsciWindow = new LoggerWindow(this);
             fmNote = new FNote();
@@ -659,13 +659,13 @@ namespace BiDCDCConvertor
 
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            btnX_Click(sender, e);
+            ShowSelectedTabForm(sender, e);
         }
 
         /// <summary>
         /// Only tab index 3 embeds a form; every other tab returns without showing anything.
         /// </summary>
-        private void btnX_Click(object sender, EventArgs e)
+        private void ShowSelectedTabForm(object sender, EventArgs e)
         {
             Form form = FWifiTest.GetInstance;
             switch (tabControl1.SelectedIndex)
@@ -892,7 +892,7 @@ namespace BiDCDCConvertor
             g_PSComm.btnUpdateClickCnt++;
         }
 
-        private void btnDiagnosticData_Click(object sender, EventArgs e)
+        private void btnDiagnosticCmd_Click(object sender, EventArgs e)
         {
             g_lblDiagnosticFaultDataShowStr = "data exporting ...";
             // The receive error log and its counters restart with each export.
