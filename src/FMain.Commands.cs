@@ -314,7 +314,7 @@ namespace BiDCDCConvertor
         {
             // This stays empty on invalid input, and the empty array is still passed to
             // Data_sending.
-            byte[] bytte = Encoding.Default.GetBytes("");
+            byte[] bytes = Encoding.Default.GetBytes("");
             if (!IsHexadecimal(str))
             {
                 MessageBox.Show("Enter valid hexadecimal data. Separate multiple data with a single space");
@@ -323,7 +323,7 @@ namespace BiDCDCConvertor
             {
                 string[] splitStr;
                 splitStr = str.Split(' ');
-                bytte = new byte[splitStr.Length];
+                bytes = new byte[splitStr.Length];
                 for (int i = 0; i < splitStr.Length; i++)
                 {
                     if (splitStr[i].Length > 2)
@@ -333,11 +333,11 @@ namespace BiDCDCConvertor
                     else
                     {
                         // Each token is parsed in base 16, so "0A" becomes 10.
-                        bytte[i] = Convert.ToByte(splitStr[i], 16);
+                        bytes[i] = Convert.ToByte(splitStr[i], 16);
                     }
                 }
             }
-            Data_sending(bytte);
+            Data_sending(bytes);
         }
 
 

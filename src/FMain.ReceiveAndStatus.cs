@@ -143,22 +143,22 @@ namespace BiDCDCConvertor
         {
             try
             {
-                string messLogSingleTempStr = null, tempFaultStrPre = null;
+                string messLogSingleTempStr = null, messLogListStr = null;
                 // AsyncState carries the socket that BeginReceive was started on.
-                Socket t = ar.AsyncState as System.Net.Sockets.Socket;
+                Socket socket = ar.AsyncState as System.Net.Sockets.Socket;
 
                 // Everything below assumes one whole frame per receive. g_recvlength is the frame
                 // size minus the 8 framing bytes, and it is used only for display.
-                int n1 = t.EndReceive(ar);           //读取客户端发送的数据
+                int receivedLength = socket.EndReceive(ar);           //读取客户端发送的数据
                 // Zero bytes means the converter closed the link: receiving ends here.
-                if (n1 == 0) return;
-                g_recvlength = n1 - 8;//输出长度
+                if (receivedLength == 0) return;
+                g_recvlength = receivedLength - 8;//输出长度
 
                 // The bytes are copied out of the shared receive buffer before parsing, and
                 // parsing is finished before BeginReceive reuses that buffer at the end of this
                 // method.
-                byte[] temp = new byte[n1];
-                Array.Copy(buffer, temp, n1);//将接收到的数据拷贝到temp
+                byte[] temp = new byte[receivedLength];
+                Array.Copy(buffer, temp, receivedLength);//将接收到的数据拷贝到temp
 
                 // A fault while parsing is logged and receiving goes on; only a socket error ends it.
                 try
@@ -173,7 +173,7 @@ namespace BiDCDCConvertor
 
                 messLogSingleTempStr = System.DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.ffff") + " : Receive " + "Length:[0x" + g_recvlength.ToString("X2") + "] ";
 
-                for (int n = 0; n < n1; n++)
+                for (int n = 0; n < receivedLength; n++)
                 {
                     messLogSingleTempStr = messLogSingleTempStr + buffer[n].ToString("X2") + " ";
                 }
@@ -196,14 +196,14 @@ namespace BiDCDCConvertor
                     {
                         g_messLogSingleStr[n] = g_messLogSingleStr[n + 1];
                     }
-                    tempFaultStrPre = g_messLogSingleStr[n] + tempFaultStrPre;
+                    messLogListStr = g_messLogSingleStr[n] + messLogListStr;
 
                 }
-                g_messLogListShowStr = tempFaultStrPre;
+                g_messLogListShowStr = messLogListStr;
                 g_messLogSingleSendTempStr = null;
                 // Receiving is re-armed only on the success path. A socket exception above ends
                 // this callback without issuing another BeginReceive.
-                t.BeginReceive(buffer, 0, buffer.Length, SocketFlags.None, new AsyncCallback(ReceiveMessage), t);
+                socket.BeginReceive(buffer, 0, buffer.Length, SocketFlags.None, new AsyncCallback(ReceiveMessage), socket);
             }
             catch (Exception e)
             {
@@ -257,7 +257,7 @@ namespace BiDCDCConvertor
 
         public void InformationShow()
         {
-            String r1Str = "", r2Str = "";
+            String realtimeFaultStr = "", historyFaultStr = "";
             m_testCnt++;
             // Periodic information exchange is requested only while connected with no download in
             // progress (startFlag 0).
@@ -556,11 +556,11 @@ namespace BiDCDCConvertor
 
                 if (g_btnFaultRealtimeTableStr[cnt] != "")
                 {
-                    r1Str = r1Str + cnt.ToString() + " " + "bit:" + g_btnFaultRealtimeTableStr[cnt] + "\n";
+                    realtimeFaultStr = realtimeFaultStr + cnt.ToString() + " " + "bit:" + g_btnFaultRealtimeTableStr[cnt] + "\n";
                 }
                 if (g_btnFaultHistoryTableStr[cnt] != "")
                 {
-                    r2Str = r2Str + cnt.ToString() + " " + "bit:" + g_btnFaultHistoryTableStr[cnt] + "\n";
+                    historyFaultStr = historyFaultStr + cnt.ToString() + " " + "bit:" + g_btnFaultHistoryTableStr[cnt] + "\n";
                 }
 
             }
@@ -571,14 +571,14 @@ namespace BiDCDCConvertor
             // level 2, so the fault tables need at least 17 entries.
             if (g_PSComm.dcdcFaultLevel == 2)
             {
-                lblRealtimeFaultNews.Text = r1Str + g_faultTableStr[16];
-                lblFaultHistoryNews.Text = r2Str + g_faultTableStr[16];
+                lblRealtimeFaultNews.Text = realtimeFaultStr + g_faultTableStr[16];
+                lblFaultHistoryNews.Text = historyFaultStr + g_faultTableStr[16];
                 FaultLedCheck(g_btnFaultTable[16], 16, (UInt16)1);
             }
             else
             {
-                lblRealtimeFaultNews.Text = r1Str;
-                lblFaultHistoryNews.Text = r2Str;
+                lblRealtimeFaultNews.Text = realtimeFaultStr;
+                lblFaultHistoryNews.Text = historyFaultStr;
                 FaultLedCheck(g_btnFaultTable[16], 16, (UInt16)0);
             }
 

@@ -228,7 +228,7 @@ namespace BiDCDCConvertor
         private void Data_sending(byte[] byteSend)
         {
             byte[] bytes = new byte[OSCI_BLOCKSIZE];
-            string sendData_length = "";
+            string sendDataStr = "";
             string time = "";
             int framelen = 0;
 
@@ -245,13 +245,13 @@ namespace BiDCDCConvertor
 
                 //我要觀看結構各個數值
                 for (int i = 0; i < (byteSend.Length); i++)
-                    sendData_length += byteSend[i].ToString("X2") + " ";                //ToString("X2")兩位數16進位數字
+                    sendDataStr += byteSend[i].ToString("X2") + " ";                //ToString("X2")兩位數16進位數字
                 // Each frame has 8 bytes of framing, so this is the payload length; a 16-byte
                 // frame logs 0x08.
                 framelen = byteSend.Length - 8;
                 g_messLogSingleSendTempStr += DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.ffff") + " : " + "--> Write Length:[0x" + framelen.ToString("X2") + "] " +
-                    sendData_length + Environment.NewLine;
-                time = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + " : " + "--> Write Length:[0x" + framelen.ToString("X2") + "] " + Environment.NewLine + sendData_length + Environment.NewLine;
+                    sendDataStr + Environment.NewLine;
+                time = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + " : " + "--> Write Length:[0x" + framelen.ToString("X2") + "] " + Environment.NewLine + sendDataStr + Environment.NewLine;
                 if (g_errorCommStr != null)
                     lblSend.Text = time + g_lblSendSinglePreStr + "Error start:" + g_PSComm.startFlagErrCnt.ToString()
                                                                    + "   Error length:" + g_PSComm.dataLenErrCnt.ToString() + "   Unknown data:" + g_errorCommStr;
@@ -522,16 +522,15 @@ namespace BiDCDCConvertor
 
         private unsafe void tbxValueWrite_KeyUp(object sender, KeyEventArgs e)
         {
-            string address;
             string value;
-            decimal dAddress;
+            decimal dValue;
             TYPE_DATA_U tmpData = new TYPE_DATA_U();
             if (e.KeyCode == Keys.Enter)
             {
                 if (rbtValueWriteHex.Checked)
                 {
-                    address = tbxValueWrite.Text;
-                    if (StrIsHexadecimal(address) == false)
+                    value = tbxValueWrite.Text;
+                    if (StrIsHexadecimal(value) == false)
                     {
                         MessageBox.Show("Enter valid hexadecimal data");
                     }
@@ -541,7 +540,7 @@ namespace BiDCDCConvertor
                         // selected. More than 16 hex digits is refused.
                         try
                         {
-                            g_mscTxMemoryQuery.writedAddressData = Convert.ToUInt64(address, 16);
+                            g_mscTxMemoryQuery.writedAddressData = Convert.ToUInt64(value, 16);
                         }
                         catch (OverflowException)
                         {
@@ -567,33 +566,33 @@ namespace BiDCDCConvertor
                         tmpData.dataU64 = 0;
                         try
                         {
-                            dAddress = Convert.ToDecimal(value);
+                            dValue = Convert.ToDecimal(value);
                             if (rbtAddressValueTypeU8.Checked)
                             {
                                 // For the integer types, converting from decimal truncates fractions
                                 // and a value outside the type's range is refused. The float and double
                                 // conversions round instead.
-                                tmpData.dataU8[0] = (byte)dAddress;
+                                tmpData.dataU8[0] = (byte)dValue;
                             }
                             else if (rbtAddressValueTypeU16.Checked)
                             {
-                                tmpData.dataU16[0] = (ushort)dAddress;
+                                tmpData.dataU16[0] = (ushort)dValue;
                             }
                             else if (rbtAddressValueTypeU32.Checked)
                             {
-                                tmpData.dataU32[0] = (uint)dAddress;
+                                tmpData.dataU32[0] = (uint)dValue;
                             }
                             else if (rbtAddressValueTypeU64.Checked)
                             {
-                                tmpData.dataU64 = (ulong)dAddress;
+                                tmpData.dataU64 = (ulong)dValue;
                             }
                             else if (rbtAddressValueTypeF32.Checked)
                             {
-                                tmpData.dataF32[0] = (float)dAddress;
+                                tmpData.dataF32[0] = (float)dValue;
                             }
                             else if (rbtAddressValueTypeF64.Checked)
                             {
-                                tmpData.dataF64 = (double)dAddress;
+                                tmpData.dataF64 = (double)dValue;
                             }
                         }
                         catch (OverflowException)
@@ -691,7 +690,7 @@ namespace BiDCDCConvertor
         private ushort AlgCrc16Base(byte[] data, uint len, ushort[] crcTable, ushort crcSeed)
         {
             uint i = 0;
-            byte n1 = 0;
+            byte tableIndex = 0;
 
             // With len 0 the seed comes back unchanged, which is 0 for AlgCrc16. data must hold at
             // least len bytes or the indexing throws.
@@ -700,15 +699,15 @@ namespace BiDCDCConvertor
                 // Each byte is fed in two 4-bit steps, high nibble first, with one table lookup
                 // per nibble. The index is the shifted seed XOR the nibble, so crcTable must cover
                 // every index this can produce.
-                n1 = (byte)(crcSeed >> FEE_DIAGNOSTIC_LOG_PACKETS_PER_FRAME ^ (data[i] >> 4));
+                tableIndex = (byte)(crcSeed >> 12 ^ (data[i] >> 4));
                 // A compound shift on a ushort is cast back to 16 bits, so the nibble shifted out
                 // of the top is dropped.
                 crcSeed <<= 4;
-                crcSeed ^= crcTable[n1];
+                crcSeed ^= crcTable[tableIndex];
 
-                n1 = (byte)(crcSeed >> FEE_DIAGNOSTIC_LOG_PACKETS_PER_FRAME ^ (data[i] & 0x0F));
+                tableIndex = (byte)(crcSeed >> 12 ^ (data[i] & 0x0F));
                 crcSeed <<= 4;
-                crcSeed ^= crcTable[n1];
+                crcSeed ^= crcTable[tableIndex];
                 i++;
                 len--;
             }
@@ -760,21 +759,21 @@ namespace BiDCDCConvertor
             lblDownloadProcessBar.Text = "Download percent : ...";
             progressBarDownload.Value = 0;
             progressBarDownload.Maximum = LOAD_BUFF_MAX_LEN;
-            StreamReader bR = null;
+            StreamReader reader = null;
             try
             {
-                OpenFileDialog pszImagePath = new OpenFileDialog();
-                pszImagePath.Title = "Open a hex file";
-                pszImagePath.Filter = "hex file(*.hex)|*.hex";
-                pszImagePath.CheckFileExists = true;
-                if (pszImagePath.ShowDialog() == DialogResult.OK)
+                OpenFileDialog openFileDialog = new OpenFileDialog();
+                openFileDialog.Title = "Open a hex file";
+                openFileDialog.Filter = "hex file(*.hex)|*.hex";
+                openFileDialog.CheckFileExists = true;
+                if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    txbFilePath.Text = pszImagePath.FileName;
-                    string fileFullName = Path.GetFullPath(pszImagePath.FileName);
-                    string fileExtension = Path.GetExtension(pszImagePath.FileName);
-                    string fileName = Path.GetFileNameWithoutExtension(pszImagePath.FileName);
-                    string fullFileName = Path.GetFileName(pszImagePath.FileName);
-                    string dirPath = Path.GetDirectoryName(pszImagePath.FileName);
+                    txbFilePath.Text = openFileDialog.FileName;
+                    string fileFullName = Path.GetFullPath(openFileDialog.FileName);
+                    string fileExtension = Path.GetExtension(openFileDialog.FileName);
+                    string fileName = Path.GetFileNameWithoutExtension(openFileDialog.FileName);
+                    string fullFileName = Path.GetFileName(openFileDialog.FileName);
+                    string dirPath = Path.GetDirectoryName(openFileDialog.FileName);
                     try
                     {
                         int i;
@@ -788,12 +787,12 @@ namespace BiDCDCConvertor
                             MessageBox.Show("Please select the hex file to convert!         ", "Tips");
                             return;
                         }
-                        bR = new StreamReader(strPath);    //逐行讀取hex檔
+                        reader = new StreamReader(strPath);    //逐行讀取hex檔
                         g_frameId = 0;
                         g_loadByteLength = 0;
                         g_checksum = 0;
                         Array.Clear(g_loadbuff, 0, LOAD_BUFF_MAX_LEN);      //清空記憶體
-                        while ((result = bR.ReadLine()) != null)
+                        while ((result = reader.ReadLine()) != null)
                         {
                             // An empty line makes Substring throw, and the catch below reports the
                             // file as invalid. Lines that do not start with ':' are skipped.
@@ -872,7 +871,7 @@ namespace BiDCDCConvertor
                             lblDownloadPathStatus.ForeColor = Color.Red;
                             btnDownload.Enabled = false;
                         }
-                        bR.Close();
+                        reader.Close();
                         progressBarDownload.Value = LOAD_BUFF_MAX_LEN;
                     }
                     catch (Exception error)
@@ -894,9 +893,9 @@ namespace BiDCDCConvertor
             finally
             {
                 // A file that fails to parse is closed too.
-                if (bR != null)
+                if (reader != null)
                 {
-                    bR.Close();
+                    reader.Close();
                 }
             }
         }

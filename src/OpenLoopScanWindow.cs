@@ -623,17 +623,17 @@ namespace BiDCDCConvertor
         }
 
         /// <summary>
-        /// This overwrites path with UTF-16 text. sb must not be null, because only IOException is
+        /// This overwrites path with UTF-16 text. text must not be null, because only IOException is
         /// caught. Its message box appears once for each failed export.
         /// </summary>
-        public void BodeExportToTxt(string path, string sb)
+        public void BodeExportToTxt(string path, string text)
         {
             StreamWriter sw = null;
             closeTxtFlag = 0;
             try
             {
                 sw = new StreamWriter(path, false, Encoding.Unicode);
-                sw.Write(sb.ToString());
+                sw.Write(text);
                 sw.Flush();
             }
             catch (IOException ex)
@@ -902,16 +902,16 @@ namespace BiDCDCConvertor
 
         private void ExportChart(string fileName, Chart chart1)
         {
-            string fTmp_reateTime = "  --  Test time: " + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
-            string fTmp_setPara = "  --  Based on setting Vo/Io/Po: " + FMain.g_mscTxParaUpdate.requiredVout.ToString() + "V/"
+            string testTimeStr = "  --  Test time: " + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
+            string setParaStr = "  --  Based on setting Vo/Io/Po: " + FMain.g_mscTxParaUpdate.requiredVout.ToString() + "V/"
                 + FMain.g_mscTxParaUpdate.requiredIout.ToString() + "A/" + FMain.g_mscTxParaUpdate.requiredPout.ToString() + "W";
-            string fTmp_readSource = "  --  Bus side reading: " + FMain.g_PSComm.vbusDeepFilt.ToString() + "V/" + FMain.g_PSComm.cbus.ToString() + "A";
-            string fTmp_readLoad = "  --  Hv side reading: " + FMain.g_PSComm.vhvDeepFilt.ToString()
+            string readSourceStr = "  --  Bus side reading: " + FMain.g_PSComm.vbusDeepFilt.ToString() + "V/" + FMain.g_PSComm.cbus.ToString() + "A";
+            string readLoadStr = "  --  Hv side reading: " + FMain.g_PSComm.vhvDeepFilt.ToString()
                 + "V/" + FMain.g_PSComm.chv.ToString() + "A";
-            string fTmp_readPout = "  --  Actual Po reading: " + FMain.g_PSComm.powerOut.ToString("f0") + "W";
+            string readPoutStr = "  --  Actual Po reading: " + FMain.g_PSComm.powerOut.ToString("f0") + "W";
             // This adds a second title with the settings and readings. Start clears the titles, so
             // they do not pile up across scans.
-            LoggerChart.Titles.Add(m_loopScanModeStr + fTmp_reateTime + fTmp_setPara + fTmp_readSource + fTmp_readLoad + fTmp_readPout);
+            LoggerChart.Titles.Add(m_loopScanModeStr + testTimeStr + setParaStr + readSourceStr + readLoadStr + readPoutStr);
             string exportPath = Environment.CurrentDirectory;
 
             
