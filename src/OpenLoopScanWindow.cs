@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Numerics;
 using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
@@ -460,17 +461,17 @@ namespace BiDCDCConvertor
                     g_yValue -= 0.08f;
 
                     CplxTmp_total = new Complex(dTmp_Real, dTmp_Imag);
-                    CplxUnitValue = new Complex(1);
+                    CplxUnitValue = new Complex(1, 0);
                     // The plotted response is total / (total + 1), built from the raw DFT pair.
                     // For example, total = 1 + 0j gives 0.5, so the gain is 20·log10(0.5) ≈ -6.02
                     // dB and the phase is 0°.
                     CplxTmp_curr = CplxTmp_total / (CplxTmp_total + CplxUnitValue);
 
                     double Gain_curr, Phase_curr;
-                    double TempRe = CplxTmp_curr.GetRealPart();
-                    double TempIm = CplxTmp_curr.GetImagePart();
-                    Gain_curr = 20 * Math.Log10(CplxTmp_curr.GetModul());
-                    Phase_curr = CplxTmp_curr.GetAngle() / 3.1415926 * 180;
+                    double TempRe = CplxTmp_curr.Real;
+                    double TempIm = CplxTmp_curr.Imaginary;
+                    Gain_curr = 20 * Math.Log10(CplxTmp_curr.Magnitude);
+                    Phase_curr = CplxTmp_curr.Phase / 3.1415926 * 180;
 
                     if (m_iPointIndex == 0)
                     {
