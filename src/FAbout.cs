@@ -25,7 +25,7 @@ namespace BiDCDCConvertor
         {
             InitializeComponent();
             lblAbout.Text = "BRIRARA_BiDCDC_Converter GUI" + Environment.NewLine + Environment.NewLine
-                + "GUI Version: V" + FMain.GUI_VERSION.ToString("X") + "." + 0x00.ToString("X");
+                + "GUI Version: V" + FMain.GUI_VERSION.ToString("X") + "." + FMain.GUI_SVN_VERSION.ToString("X");
         }
 
         #region ...

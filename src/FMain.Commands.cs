@@ -181,7 +181,7 @@ namespace BiDCDCConvertor
             if (g_PSComm.diagnosticTimeIndex == ((g_mscTxDiagnosticFault.storageFaultIndex) + 1))
             {
                 g_PSComm.diagnosticTimeIndex = 0;
-                DiagnosticExportToExcel(g_targetPathDiagnosticFaultDataFileStr, g_faultDataRowStr, 10);
+                DiagnosticExportToExcel(g_targetPathDiagnosticFaultDataFileStr, g_faultDataRowStr, FEE_DIAGNOSTIC_FAULT_PACKETS_MAX);
                 
             }
 
@@ -370,14 +370,14 @@ namespace BiDCDCConvertor
             }
 
 
-            // 8192 locks the button during a download. 16384, set by the MSC_LOAD_END reply,
+            // 8192 locks the button during a download. LOAD_END_CMD, set by the MSC_LOAD_END reply,
             // unlocks it.
             if (g_mscTxDownloadStart.startFlag == 8192)
             {
                 btnPowerStart.Enabled = false;
                 btnPowerStart.BackColor = System.Drawing.Color.Transparent;
             }
-            else if (g_mscTxDownloadStart.startFlag == 16384)
+            else if (g_mscTxDownloadStart.startFlag == LOAD_END_CMD)
             {
                 btnPowerStart.Enabled = true;
                 btnPowerStart.BackColor = System.Drawing.Color.SpringGreen;
@@ -566,7 +566,7 @@ namespace BiDCDCConvertor
                 // offsets, so the union fields line up with the raw frame. The copy stops at the
                 // reply length or the union size, whichever comes first, and bytes beyond that
                 // stay zero.
-                for (int i = 5; (i < g_PSComm.dataLen + 5) && (i < sizeof(PS_DATA_U)); i++)
+                for (int i = PSC_DATA; (i < g_PSComm.dataLen + PSC_DATA) && (i < sizeof(PS_DATA_U)); i++)
                 {
                     ps_data.buff[i] = (buff[i]);
                 }
@@ -619,9 +619,9 @@ namespace BiDCDCConvertor
                     case (byte)PSC_CMD_ID_E.MSC_LOAD_END:
                         g_mscRxDownloadEnd.endFlag = ps_data.mscRxDownloadEnd.endFlag;
                         g_mscRxDownloadEnd.checksum = ps_data.mscRxDownloadEnd.checksum;
-                        // 16384 marks the download finished. ConnectActive stops sending data
+                        // LOAD_END_CMD marks the download finished. ConnectActive stops sending data
                         // frames, and PowerStartStopControl re-enables the button.
-                        g_mscTxDownloadStart.startFlag = 16384;
+                        g_mscTxDownloadStart.startFlag = LOAD_END_CMD;
                         g_PSComm.loadEndDly = 0;
                         break;
 
@@ -761,7 +761,7 @@ namespace BiDCDCConvertor
                         // The reply gives the first row. Ten packets fill that row and the next
                         // nine, leaving the index ten higher for DiagnosticCmdAction to compare.
                         g_PSComm.diagnosticTimeIndex = ps_data.mscRxDiagnosticFault.diagnosticTimeIndex;
-                        for (int i = 0; i < 10; i++)
+                        for (int i = 0; i < FEE_DIAGNOSTIC_FAULT_PACKETS_PER_FRAME; i++)
                         {
 
                             //1.do the data convert to string

@@ -105,7 +105,7 @@ namespace BiDCDCConvertor
         public static System.String g_timerShowStr = null;
 
         //transmit info display
-        public static System.String[] g_messLogSingleStr = new System.String[10];    //store sended log info
+        public static System.String[] g_messLogSingleStr = new System.String[MESS_LOG_CNT];    //store sended log info
         public static System.String g_messLogListShowStr = null;                     //transmit log show string buffer
         public static System.String g_lblSendSinglePreStr = null;                    //store last transmit string
         public static string g_messLogSingleSendTempStr = null;
@@ -122,7 +122,7 @@ namespace BiDCDCConvertor
 
         //===========================program download variable=======================
         //loader diagnostic variable
-        public static string[] g_faultTableStr = new string[17] { "PCBOTP", "MosOTP", "AmbOTP", "LoadOver", "Ocp_RVhv", "OcpVhv", "UvpVhv", "OvpVhv", "ComError", "FanError",
+        public static string[] g_faultTableStr = new string[TABLE_FAULT_CNT] { "PCBOTP", "MosOTP", "AmbOTP", "LoadOver", "Ocp_RVhv", "OcpVhv", "UvpVhv", "OvpVhv", "ComError", "FanError",
         "VgateError", "SRError", "Ocp_RVbus", "OcpVbus", "UvpVbus", "OvpVbus", "FaultLock"};
         public static string g_errorCommStr = null;
         public static string g_diagnosticFaultDataFileNameStr = "DiagnosticFaultData.csv";
@@ -143,8 +143,8 @@ namespace BiDCDCConvertor
         /// The second dimension must equal the 19 entries of g_columnNameStr. The fault table holds
         /// 10 rows and the log table 1500.
         /// </summary>
-        public static string[,] g_faultDataRowStr = new string[10, 19];
-        public static string[,] g_logDataRowStr = new string[1500, 19];
+        public static string[,] g_faultDataRowStr = new string[FEE_DIAGNOSTIC_FAULT_PACKETS_MAX, DIAGNOSTIC_COLUMN_SIZE];
+        public static string[,] g_logDataRowStr = new string[FEE_DIAGNOSTIC_LOG_PACKETS_MAX, DIAGNOSTIC_COLUMN_SIZE];
 
         //loader downlaod variable
         public static int g_lineAddr = 0;
@@ -154,7 +154,7 @@ namespace BiDCDCConvertor
         /// 0x60000 is 393216 bytes, which at 256 bytes per download data frame is 1536 frames, well
         /// inside the UInt16 range of frameId.
         /// </summary>
-        public static byte[] g_loadbuff = new byte[0x60000];
+        public static byte[] g_loadbuff = new byte[LOAD_BUFF_MAX_LEN];
         public static UInt32 g_checksum = 0;
         public static string g_powerTypeCodeStr = null;
         #region 通信相关变量
@@ -169,7 +169,7 @@ namespace BiDCDCConvertor
         /// <summary>
         /// Same 512-byte size as PS_DATA_U.buff.
         /// </summary>
-        public static byte[] buff = new byte[512];
+        public static byte[] buff = new byte[PSC_BUFF_MAX_LEN];
         /// <summary>
         /// Holds only 16 entries, so every index into it must be a 4-bit value.
         /// </summary>
@@ -201,7 +201,7 @@ namespace BiDCDCConvertor
             /// A final frame shorter than 256 bytes still occupies the full array. The image length
             /// is sent in the length field of MSC_GUI2CLLC_DOWNLOAD_END_MSG.
             /// </summary>
-            public unsafe fixed byte data[256];
+            public unsafe fixed byte data[FRAME_DATA_LEN];
         }
 
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -717,7 +717,7 @@ namespace BiDCDCConvertor
             /// in the 507 bytes after offset 5.
             /// </summary>
             [FieldOffset(0)]
-            public fixed byte buff[512];
+            public fixed byte buff[PSC_BUFF_MAX_LEN];
 
             /// <summary>
             /// Every message below starts at byte 5, after a 5-byte header in buff, and all of them
@@ -819,7 +819,7 @@ namespace BiDCDCConvertor
         /// </summary>
         public static PSC_COMM_S g_PSComm = new PSC_COMM_S();
         public static Byte m_testCnt = 0;
-        private static byte[] buffer = new byte[4096];
+        private static byte[] buffer = new byte[OSCI_BUFFERSIZE];
 
         #endregion
 

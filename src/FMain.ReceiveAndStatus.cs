@@ -90,16 +90,16 @@ namespace BiDCDCConvertor
                 // with the expected struct size, or when the whole frame (length + 8) would not
                 // fit below PSC_BUFF_MAX_LEN. That last bound keeps every later write into buff in
                 // range.
-                if (PSC_CheckParam() != 1 || (g_PSComm.dataLen + 8 >= PSC_BUFF_MAX_LEN))
+                if (PSC_CheckParam() != 1 || (g_PSComm.dataLen + PSC_CTRL_LEN >= PSC_BUFF_MAX_LEN))
                 {
                     g_errorCommStr += "cmd: " + g_PSComm.cmd.ToString("X2") + " length:" + g_PSComm.dataLen.ToString("X2") + " ";
                     g_PSComm.dataLenErrCnt++;
                 }
                 else return;
             }
-            else if (g_PSComm.rxLen < (g_PSComm.dataLen + 8)) return;
+            else if (g_PSComm.rxLen < (g_PSComm.dataLen + PSC_CTRL_LEN)) return;
 
-            else if (g_PSComm.rxLen == (g_PSComm.dataLen + 8))
+            else if (g_PSComm.rxLen == (g_PSComm.dataLen + PSC_CTRL_LEN))
             {
                 if (ch != MSC_FRAME_HEAD_EOI) g_PSComm.crcCheckErrCnt += 1;
                 else
@@ -152,7 +152,7 @@ namespace BiDCDCConvertor
                 int receivedLength = socket.EndReceive(ar);           //读取客户端发送的数据
                 // Zero bytes means the converter closed the link: receiving ends here.
                 if (receivedLength == 0) return;
-                g_recvlength = receivedLength - 8;//输出长度
+                g_recvlength = receivedLength - PSC_CTRL_LEN;//输出长度
 
                 // The bytes are copied out of the shared receive buffer before parsing, and
                 // parsing is finished before BeginReceive reuses that buffer at the end of this
@@ -186,7 +186,7 @@ namespace BiDCDCConvertor
                 // This keeps a window of the last 10 log entries. The entries shift down, the
                 // newest goes in slot 9, and prepending while iterating puts the newest entry at
                 // the top of the shown text.
-                for (int n = 0; n < 10; n++)
+                for (int n = 0; n < MESS_LOG_CNT; n++)
                 {
                     if (n == 9)
                     {
@@ -282,7 +282,7 @@ namespace BiDCDCConvertor
                 }
                 g_PSComm.loadStartDly++;
             }
-            else if (g_mscTxDownloadStart.startFlag == 0x4000)
+            else if (g_mscTxDownloadStart.startFlag == LOAD_END_CMD)
             {
                 // At the end of a download, the second call compares the device checksum with the
                 // file checksum and reports the result. The third call returns startFlag to 0,
@@ -436,7 +436,7 @@ namespace BiDCDCConvertor
 
                 // SoftwareRunningStatus 1 means the application is running. Any other value is
                 // treated as boot mode, which overrides the work-mode text.
-                if (g_mscRxSwVersion.SoftwareRunningStatus == 1)
+                if (g_mscRxSwVersion.SoftwareRunningStatus == SOFT_RUNNING_STATUS)
                 {
                     tbxAPPVer.Text = "V" + g_mscRxSwVersion.cllcAppSwVersion.ToString("X") + "." + g_mscRxSwVersion.cllcAppSubSvnVersion.ToString("X");
                     tbxAPPChecksum.Text = "0x" + g_mscRxSwVersion.checksumPage.cllcAppChecksum.ToString("X8");

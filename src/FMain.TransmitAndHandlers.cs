@@ -39,7 +39,7 @@ namespace BiDCDCConvertor
                     break;
 
                 case PSC_CMD_ID_E.MSC_DOWNLOAD_START:                              //開始下載檔案
-                    c.mscTxDownloadStart.startFlag = OSCI_BLOCKSIZE;               //OSCI_BLOCKSIZE = 1024
+                    c.mscTxDownloadStart.startFlag = LOAD_START_CMD;
                     c.mscTxDownloadStart.app = 3;                                
                     break;
 
@@ -63,14 +63,14 @@ namespace BiDCDCConvertor
                     break;
 
                 case PSC_CMD_ID_E.MSC_LOAD_END:                                    //%下載檔案結束
-                    c.mscTxDownloadEnd.endFlag = 16384;                            //檢查下載的檔案是否Ok
+                    c.mscTxDownloadEnd.endFlag = LOAD_END_CMD;                     //檢查下載的檔案是否Ok
                     c.mscTxDownloadEnd.checksum = g_checksum;
                     c.mscTxDownloadEnd.length = (uint)g_loadByteLength;
                     break;
 
                 case PSC_CMD_ID_E.MSC_CONNECT:                                     //對應主控
                     c.mscTxConnect.connectUI = g_mscTxConnect.connectUI;
-                    c.mscTxConnect.UI_Version = 2;                                //主控Version
+                    c.mscTxConnect.UI_Version = GUI_VERSION;                      //主控Version
                     break;
 
                 case PSC_CMD_ID_E.MSC_INFO_MSG_EXCHANGE:                                   //對應主控
@@ -88,7 +88,7 @@ namespace BiDCDCConvertor
                     break;
 
                 case PSC_CMD_ID_E.MSC_SW_VERSION:                                   //對應主控
-                    c.mscTxSwVersion.UI_Version = 2;
+                    c.mscTxSwVersion.UI_Version = GUI_VERSION;
                     break;
 
                 case PSC_CMD_ID_E.MSC_MEMORY_QUERY:                                 //對應主控
@@ -196,18 +196,18 @@ namespace BiDCDCConvertor
 
             // The frame is always len+8 bytes: head, command, index, two length bytes, payload,
             // two CRC bytes and EOI. Data_sending subtracts the same 8 to log the payload length.
-            sendData = new byte[len + 8];
-            sendData[0] = MSC_MASTER_FRAME_HEAD;
-            sendData[1] = (byte)cmd;
+            sendData = new byte[len + PSC_CTRL_LEN];
+            sendData[PSC_FLAG] = MSC_MASTER_FRAME_HEAD;
+            sendData[PSC_CMD] = (byte)cmd;
             // g_sendIndex is a byte raised once per frame, so it wraps from 255 back to 0 under
             // default unchecked arithmetic.
-            sendData[2] = g_sendIndex;
-            sendData[3] = (byte)len;
+            sendData[PSC_SYNC_NUM] = g_sendIndex;
+            sendData[PSC_LEN_L_BYTE] = (byte)len;
             // Byte 3 carries the low 8 bits of the payload length and byte 4 the number of whole
             // 256-byte units, so len 260 goes out as 0x04 then 0x01. The receiver needs both bytes
             // to rebuild any length above 255.
-            sendData[4] = (byte)(len / FRAME_DATA_LEN);
-            for (i = 5; i < len + 5; i++)
+            sendData[PSC_LEN_H_BYTE] = (byte)(len / FRAME_DATA_LEN);
+            for (i = PSC_DATA; i < len + PSC_DATA; i++)
             {
                 sendData[i] = ((byte*)&c)[i];               //結構記憶體「運算」方式
             }
@@ -219,9 +219,9 @@ namespace BiDCDCConvertor
             // bytes 1 to len+4, but not the head byte or the EOI. For len 8 the frame is 16 bytes,
             // the CRC is taken over 12 of them and lands in bytes 13 and 14, high byte first.
             crc = AlgCrc16(u8DataSet, (uint)(len + 4));
-            sendData[len + 5] = (byte)(crc >> 8);            //高
-            sendData[len + 6] = (byte)(crc);                 //低
-            sendData[len + 7] = MSC_FRAME_HEAD_EOI;
+            sendData[len + PSC_CRC_H_BYTE_OFFSET] = (byte)(crc >> 8);            //高
+            sendData[len + PSC_CRC_L_BYTE_OFFSET] = (byte)(crc);                 //低
+            sendData[len + PSC_EOI_OFFSET] = MSC_FRAME_HEAD_EOI;
             Data_sending(sendData);     //FMain實際傳輸部分！！！
         }
 
@@ -248,7 +248,7 @@ namespace BiDCDCConvertor
                     sendDataStr += byteSend[i].ToString("X2") + " ";                //ToString("X2")兩位數16進位數字
                 // Each frame has 8 bytes of framing, so this is the payload length; a 16-byte
                 // frame logs 0x08.
-                framelen = byteSend.Length - 8;
+                framelen = byteSend.Length - PSC_CTRL_LEN;
                 g_messLogSingleSendTempStr += DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.ffff") + " : " + "--> Write Length:[0x" + framelen.ToString("X2") + "] " +
                     sendDataStr + Environment.NewLine;
                 time = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + " : " + "--> Write Length:[0x" + framelen.ToString("X2") + "] " + Environment.NewLine + sendDataStr + Environment.NewLine;
@@ -287,14 +287,14 @@ namespace BiDCDCConvertor
         private void EosSysTickHandler()                                            //由timer1_Tick所呼叫
         {
             g_eosTickCnt++;
-            // Any count modulo 1 is 0, so the 50 ms flag is set on every tick. The 500 ms flag is
+            // CNT_50_MS_50_MS is 1, so the 50 ms flag is set on every tick. The 500 ms flag is
             // set on every tenth tick, which relies on the 50 ms interval set in timer1_Tick.
-            if ((g_eosTickCnt % 1) == 0)
+            if ((g_eosTickCnt % CNT_50_MS_50_MS) == 0)
             {
                 g_eosTick50msFlag = 1;
             }
 
-            if ((g_eosTickCnt % 10) == 0)
+            if ((g_eosTickCnt % CNT_500_MS_50_MS) == 0)
             {
                 g_eosTick500msFlag = 1;
             }
@@ -744,7 +744,7 @@ namespace BiDCDCConvertor
             progressBarDownload.Value = 0;
             progressBarDownload.Maximum = (int)g_frameId;
             g_PSComm.downloadEndCnt = 0;
-            g_mscTxDownloadStart.startFlag = OSCI_BLOCKSIZE;    //1024
+            g_mscTxDownloadStart.startFlag = LOAD_START_CMD;
             PowerStartStopControl();
             g_PSComm.btnDownloadStartClickCnt++;                //加1
             g_PSComm.infoExchangeTxFlag = 0;
@@ -825,16 +825,16 @@ namespace BiDCDCConvertor
                                                 // 0xFF add 0x100.
                                                 g_checksum += g_loadbuff[g_loadByteLength];
                                                 g_loadByteLength++;
-                                                if (g_loadByteLength % 256 == 0)
+                                                if (g_loadByteLength % FRAME_DATA_LEN == 0)
                                                 {
                                                     // g_frameId is the byte count rounded up to whole
                                                     // 256-byte frames: 300 bytes give 2 frames, 512 give
                                                     // 2 and 513 give 3.
-                                                    g_frameId = (ushort)(g_loadByteLength / 256);
+                                                    g_frameId = (ushort)(g_loadByteLength / FRAME_DATA_LEN);
                                                 }
                                                 else
                                                 {
-                                                    g_frameId = (ushort)(g_loadByteLength / 256 + 1);
+                                                    g_frameId = (ushort)(g_loadByteLength / FRAME_DATA_LEN + 1);
                                                 }
                                             }
                                         }

@@ -444,9 +444,9 @@ namespace BiDCDCConvertor
         {
             #region MainForm Initialize
             InitializeComponent();
-            // Must run after InitializeComponent, which creates tbxGUIVer. GUI_VERSION 0x02 gives
-            // "V2.0", and the minor part is always written as 0.
-            tbxGUIVer.Text = "V" + GUI_VERSION.ToString("X") + "." + 0x00.ToString("X");
+            // Must run after InitializeComponent, which creates tbxGUIVer. GUI_VERSION 0x02 and
+            // GUI_SVN_VERSION 0x00 give "V2.0".
+            tbxGUIVer.Text = "V" + GUI_VERSION.ToString("X") + "." + GUI_SVN_VERSION.ToString("X");
             this.Text = "ION_BiDCDC_Converter GUI" + "  [ Version -- GUI: " + tbxGUIVer.Text + " ]  [Communication is disconnected!!!]";
             #endregion
 
