@@ -75,8 +75,8 @@ namespace BiDCDCConvertor
                     // ProgressBar.Value throws ArgumentOutOfRangeException outside
                     // Minimum..Maximum, so the bar's Maximum must cover g_frameId. Example: frame
                     // 50 of 200 shows "Download percent : 25%".
-                    progressBarDownload.Value = (int)g_mscTxDownloadData.frameId;
-                    lblDownloadProcessBar.Text = "Download percent : " + (((float)(g_mscTxDownloadData.frameId * 100)) / (float)g_frameId).ToString("f0") + "%";
+                    progressBarDownload.Value = g_mscTxDownloadData.frameId;
+                    lblDownloadProcessBar.Text = "Download percent : " + ((float)(g_mscTxDownloadData.frameId * 100) / g_frameId).ToString("f0") + "%";
                     // This is tested after the send. Once the ids are equal this branch no longer
                     // matches, so exactly one MSC_LOAD_END is queued.
                     if (g_frameId == g_mscTxDownloadData.frameId)
@@ -300,8 +300,7 @@ namespace BiDCDCConvertor
 
         void btnSend_Click(object sender, EventArgs e)
         {
-            string str = tbxMessage.Text;
-            SendMessage(str);
+            SendMessage(tbxMessage.Text);
         }
 
         void btnClean_Click(object sender, EventArgs e)
@@ -487,8 +486,7 @@ namespace BiDCDCConvertor
                 }
                 // feeDate packs the year minus 2000 in bits 0..5, month in 6..9, day in 10..14,
                 // hour in 15..19, minute in 20..25 and second in 26..31, so years run 2000..2063.
-                g_PSComm.diagnosticTimeYear = (ushort)2000;
-                g_PSComm.diagnosticTimeYear = (ushort)(g_PSComm.diagnosticTimeYear + ((ushort)(fee_data.feeDiagnosticFrame.feeDate & 0x3F)));
+                g_PSComm.diagnosticTimeYear = (ushort)(2000 + (fee_data.feeDiagnosticFrame.feeDate & 0x3F));
                 g_PSComm.diagnosticTimeMonth = (byte)((fee_data.feeDiagnosticFrame.feeDate >> 6) & 0xF);
                 g_PSComm.diagnosticTimeDay = (byte)((fee_data.feeDiagnosticFrame.feeDate >> 10) & 0x1F);
                 g_PSComm.diagnosticTimeHour = (byte)((fee_data.feeDiagnosticFrame.feeDate >> 15) & 0x1F);
@@ -496,11 +494,10 @@ namespace BiDCDCConvertor
                 g_PSComm.diagnosticTimeSec = (byte)((fee_data.feeDiagnosticFrame.feeDate >> 26) & 0x3F);
 
 
-                g_feeDiagnosticFrame.cllcFault = (ushort)(fee_data.feeDiagnosticFrame.cllcFault);
+                g_feeDiagnosticFrame.cllcFault = fee_data.feeDiagnosticFrame.cllcFault;
                 // Scaled by 0.1: raw 123 reads 12.3.
-                g_PSComm.diagnosticCbus = ((float)((float)fee_data.feeDiagnosticFrame.cbusFastFilt * 0.1f));
-                g_PSComm.diagnosticChv = ((float)((float)fee_data.feeDiagnosticFrame.chvDeepFilt * 0.1f));
-                g_PSComm.diagnosticAmbTemp = (Int16)(fee_data.feeDiagnosticFrame.envTemp);
+                g_PSComm.diagnosticCbus = fee_data.feeDiagnosticFrame.cbusFastFilt * 0.1f;
+                g_PSComm.diagnosticChv = fee_data.feeDiagnosticFrame.chvDeepFilt * 0.1f;
                 // Temperatures carry a +40 offset: raw 65 reads 25.
                 g_PSComm.diagnosticAmbTemp = (Int16)(fee_data.feeDiagnosticFrame.envTemp - 40);
                 g_PSComm.diagnosticllcBusMosTemp = (Int16)(fee_data.feeDiagnosticFrame.llcBusMosTemp - 40);
@@ -844,8 +841,6 @@ namespace BiDCDCConvertor
 
         public static void DiagnosticExportToExcel(string path, string[,] row, int blockSize)
         {
-            ushort errorCnt = 0;
-
             // An open workbook would keep the file locked, so Excel is closed first.
             KillSpecialExcel();
 
@@ -883,11 +878,7 @@ namespace BiDCDCConvertor
             }
             catch (IOException fileEx)
             {
-                if (errorCnt == 0)
-                {
-                    errorCnt = 1;
-                    MessageBox.Show("Close the Excel file..and try again\n\n" + fileEx);
-                }
+                MessageBox.Show("Close the Excel file..and try again\n\n" + fileEx);
             }
 
             finally
@@ -911,8 +902,7 @@ namespace BiDCDCConvertor
 					// CloseMainWindow only asks. It returns false when there is no main window or
 					// the message cannot be sent, and then the process is killed and unsaved work
 					// is lost.
-					bool m = p.CloseMainWindow();
-					if (!m)//如果没有关闭  
+					if (!p.CloseMainWindow())//如果没有关闭  
 					{  
 						p.Kill();//杀死Excel进程  
 					}  

@@ -108,7 +108,7 @@ namespace BiDCDCConvertor
                     // length bytes, the payload and the two trailing CRC bytes, which is dataLen +
                     // 6 bytes.
                     Byte[] buffCRC = new Byte[g_PSComm.dataLen + 6];
-                    for (int i = 0; i < ((int)(g_PSComm.dataLen + 6)); i++)
+                    for (int i = 0; i < g_PSComm.dataLen + 6; i++)
                     {
                         buffCRC[i] = buff[i + 1];
                     }
@@ -125,9 +125,7 @@ namespace BiDCDCConvertor
         }
         public void Data_Checked(Byte[] dataReadList)
         {
-            Byte[] listData;
-            listData = dataReadList;
-            foreach (var item in listData)
+            foreach (var item in dataReadList)
             {
                 PSC_RecvProc(item);
             }
@@ -348,8 +346,8 @@ namespace BiDCDCConvertor
             // Run time is packed into one value. Bits 0-19 come first, bits 20-25 second and bits
             // 26-31 third; >> binds tighter than &, so each field is shifted before masking.
             // 0x04300005 shows as "5:3:1".
-            tbxWorkTime.Text = ((UInt32)(g_mscRx.runTime & 0x000fffff)).ToString() + ":" + ((UInt32)(g_mscRx.runTime >> 20 & 0x3fu)).ToString() + ":" + ((UInt32)(g_mscRx.runTime >> 26 & 0x3fu)).ToString();
-            tbxHistoryWorkTime.Text = ((UInt32)(g_mscRx.runTimeTotal & 0x000fffff)).ToString() + ":" + ((UInt32)(g_mscRx.runTimeTotal >> 20 & 0x3fu)).ToString() + ":" + ((UInt32)(g_mscRx.runTimeTotal >> 26 & 0x3fu)).ToString();
+            tbxWorkTime.Text = (g_mscRx.runTime & 0x000fffff).ToString() + ":" + (g_mscRx.runTime >> 20 & 0x3fu).ToString() + ":" + (g_mscRx.runTime >> 26 & 0x3fu).ToString();
+            tbxHistoryWorkTime.Text = (g_mscRx.runTimeTotal & 0x000fffff).ToString() + ":" + (g_mscRx.runTimeTotal >> 20 & 0x3fu).ToString() + ":" + (g_mscRx.runTimeTotal >> 26 & 0x3fu).ToString();
 
             // Modes 2 and 4 count as running and 1 and 3 as ramping. Anything else is stopped and
             // also ends a loop scan.
@@ -403,10 +401,10 @@ namespace BiDCDCConvertor
             /*** Temperature ***/
 
             tbxF_llc.Text = g_PSComm.resonantFreq.ToString();
-            // Temperatures carry a +40 offset, so a raw 65 shows as 25. The Int32 cast keeps raw
-            // values below 40 negative.
-            tbxTa.Text = ((Int32)g_mscRx.envTemp - 40).ToString();
-            tbxTbusMos.Text = ((Int32)g_mscRx.llcBusMosTemp - 40).ToString();
+            // Temperatures carry a +40 offset, so a raw 65 shows as 25 and raw values below 40 show
+            // negative.
+            tbxTa.Text = (g_mscRx.envTemp - 40).ToString();
+            tbxTbusMos.Text = (g_mscRx.llcBusMosTemp - 40).ToString();
             tbxUbus.Text = g_PSComm.vbusDeepFilt.ToString();
 
             lblF_llc.Text = tbxF_llc.Text;
@@ -415,8 +413,8 @@ namespace BiDCDCConvertor
             lblUbus.Text = tbxUbus.Text;
 
             tbxUhv.Text = g_PSComm.vhvDeepFilt.ToString();
-            tbxThvMos.Text = ((Int32)g_mscRx.llcHvMosTemp - 40).ToString();
-            tbxTpcb.Text = ((Int32)g_mscRx.llcPCBTemp - 40).ToString();
+            tbxThvMos.Text = (g_mscRx.llcHvMosTemp - 40).ToString();
+            tbxTpcb.Text = (g_mscRx.llcPCBTemp - 40).ToString();
 
             lblUhv.Text = tbxUhv.Text;
             lblThvMos.Text = tbxThvMos.Text;
@@ -472,8 +470,8 @@ namespace BiDCDCConvertor
                 pin = g_PSComm.vhvDeepFilt * g_PSComm.chv;
                 pout = g_PSComm.vbusDeepFilt * g_PSComm.cbus;
 
-                tbxPin.Text = ((float)pin * 0.001f).ToString("f3");
-                tbxPout.Text = ((float)pout * 0.001f).ToString("f3");
+                tbxPin.Text = (pin * 0.001f).ToString("f3");
+                tbxPout.Text = (pout * 0.001f).ToString("f3");
                 g_PSComm.powerOut = pout;
                 // Efficiency is capped at 100 when output exceeds input. It shows 0.0 when either
                 // side is not positive, which also avoids dividing by zero.
@@ -504,8 +502,8 @@ namespace BiDCDCConvertor
                 pin = g_PSComm.vhvDeepFilt * g_PSComm.chv;
                 pout = g_PSComm.vbusDeepFilt * g_PSComm.cbus;
 
-                tbxPin.Text = ((float)pout * 0.001f).ToString("f3");
-                tbxPout.Text = ((float)pin * 0.001f).ToString("f3");
+                tbxPin.Text = (pout * 0.001f).ToString("f3");
+                tbxPout.Text = (pin * 0.001f).ToString("f3");
                 g_PSComm.powerOut = pin;
 
                 if (pout > 0.0 && pin > 0.0)
@@ -573,13 +571,13 @@ namespace BiDCDCConvertor
             {
                 lblRealtimeFaultNews.Text = realtimeFaultStr + g_faultTableStr[16];
                 lblFaultHistoryNews.Text = historyFaultStr + g_faultTableStr[16];
-                FaultLedCheck(g_btnFaultTable[16], 16, (UInt16)1);
+                FaultLedCheck(g_btnFaultTable[16], 16, 1);
             }
             else
             {
                 lblRealtimeFaultNews.Text = realtimeFaultStr;
                 lblFaultHistoryNews.Text = historyFaultStr;
-                FaultLedCheck(g_btnFaultTable[16], 16, (UInt16)0);
+                FaultLedCheck(g_btnFaultTable[16], 16, 0);
             }
 
         }
@@ -594,8 +592,7 @@ namespace BiDCDCConvertor
             {
                 ASCIIEncoding asciiEncoding = new ASCIIEncoding();
                 byte[] byteArray = new byte[] { (byte)asciiCode };
-                string strCharacter = asciiEncoding.GetString(byteArray);
-                return (strCharacter);
+                return asciiEncoding.GetString(byteArray);
             }
             else
             {

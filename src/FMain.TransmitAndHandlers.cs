@@ -17,7 +17,7 @@ namespace BiDCDCConvertor
             PS_DATA_U c = new PS_DATA_U();
             ushort len = CommandSendLength(cmd);
             uint i;
-            byte[] sendData = Encoding.Default.GetBytes("");
+            byte[] sendData;
             byte[] u8DataSet = new byte[len + 4];
             ushort crc;
             #region
@@ -227,7 +227,6 @@ namespace BiDCDCConvertor
 
         private void Data_sending(byte[] byteSend)
         {
-            byte[] bytes = new byte[OSCI_BLOCKSIZE];
             string sendDataStr = "";
             string time = "";
             int framelen = 0;
@@ -331,8 +330,7 @@ namespace BiDCDCConvertor
 
         private void btnAbout_Click(object sender, EventArgs e)
         {
-            Form form8 = new FAbout();
-            form8.Show();
+            new FAbout().Show();
         }
         public void ShowForm(Panel panel, Form frm)
         {
@@ -742,7 +740,7 @@ namespace BiDCDCConvertor
             lblDownloadProcessBar.Text = "Download waiting ...";
             lblDownloadProcessBar.ForeColor = Color.Black;
             progressBarDownload.Value = 0;
-            progressBarDownload.Maximum = (int)g_frameId;
+            progressBarDownload.Maximum = g_frameId;
             g_PSComm.downloadEndCnt = 0;
             g_mscTxDownloadStart.startFlag = LOAD_START_CMD;
             PowerStartStopControl();
@@ -769,11 +767,6 @@ namespace BiDCDCConvertor
                 if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
                     txbFilePath.Text = openFileDialog.FileName;
-                    string fileFullName = Path.GetFullPath(openFileDialog.FileName);
-                    string fileExtension = Path.GetExtension(openFileDialog.FileName);
-                    string fileName = Path.GetFileNameWithoutExtension(openFileDialog.FileName);
-                    string fullFileName = Path.GetFileName(openFileDialog.FileName);
-                    string dirPath = Path.GetDirectoryName(openFileDialog.FileName);
                     try
                     {
                         int i;

@@ -597,7 +597,7 @@ namespace BiDCDCConvertor
                 try
                 {
                     // The unit is reached at TCP port 8899.
-                    serverFullAddr = new IPEndPoint(serverIP, int.Parse("8899"));
+                    serverFullAddr = new IPEndPoint(serverIP, 8899);
                     sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                     // Connect blocks the UI thread until the connection succeeds or fails.
                     sock.Connect(serverFullAddr);

@@ -112,7 +112,6 @@ namespace BiDCDCConvertor
         public string g_bodeMessStr = null;
         public static float g_xValue = -0.8f;
         public static float g_yValue = 1;
-        public byte closeTxtFlag = 0;
         public double m_fFreqCurr_PrePoint = 0;
         public double g_fGain_PrePoint = 0;
         public double g_fPhase_PrePoint = 0;
@@ -239,7 +238,6 @@ namespace BiDCDCConvertor
 
         private void tbxFreqStart_Press(object sender, KeyPressEventArgs e)
         {
-            byte ErrNumFlag = 0;
             try
             {
                 // Clamping runs only on Enter; typed text is not checked until then or until
@@ -263,17 +261,12 @@ namespace BiDCDCConvertor
             }
             catch (Exception ep)
             {
-                if (ErrNumFlag == 0)
-                {
-                    ErrNumFlag = 1;
-                    MessageBox.Show("Please entry numbers!!");
-                }
+                MessageBox.Show("Please entry numbers!!");
             }
         }
 
         private void tbxFreqEnd_Press(object sender, KeyPressEventArgs e)
         {
-            byte ErrNumFlag = 0;
             try
             {
                 if (e.KeyChar == Convert.ToChar(13))
@@ -295,17 +288,12 @@ namespace BiDCDCConvertor
             }
             catch (Exception ep)
             {
-                if (ErrNumFlag == 0)
-                {
-                    ErrNumFlag = 1;
-                    MessageBox.Show("Please entry numbers!!");
-                }
+                MessageBox.Show("Please entry numbers!!");
             }
         }
 
         private void tbxAmplitude_Press(object sender, KeyPressEventArgs e)
         {
-            byte ErrNumFlag = 0;
             try
             {
                 if (e.KeyChar == Convert.ToChar(13))
@@ -327,17 +315,12 @@ namespace BiDCDCConvertor
             }
             catch (Exception ep)
             {
-                if (ErrNumFlag == 0)
-                {
-                    ErrNumFlag = 1;
-                    MessageBox.Show("Please entry numbers!!");
-                }
+                MessageBox.Show("Please entry numbers!!");
             }
         }
 
         private void btnLoopScanStart_Click(object sender, EventArgs e)
         {
-            byte ErrNumFlag = 0;
             try
             {
                 if (Convert.ToDouble(tbxAmplitude.Text) > 100)
@@ -411,11 +394,7 @@ namespace BiDCDCConvertor
             }
             catch (Exception ep)
             {
-                if (ErrNumFlag == 0)
-                {
-                    ErrNumFlag = 1;
-                    MessageBox.Show("Please entry numbers!!");
-                }
+                MessageBox.Show("Please entry numbers!!");
             }
         }
 
@@ -522,9 +501,6 @@ namespace BiDCDCConvertor
                         // phase in degrees.
                         if (Phase_curr < 0 && g_fPhase_PrePoint > 0)
                         {
-                            double t1 = (Math.Log10(m_fFreqCurr) - Math.Log10(m_fFreqCurr_PrePoint));
-                            double t2 = Phase_curr - g_fPhase_PrePoint;
-                            double Phase_t1t2_rate = t2 / t1;
                             double fTmp = ((g_fPhase_PrePoint * Math.Log10(m_fFreqCurr) - Phase_curr * Math.Log10(m_fFreqCurr_PrePoint)) / (g_fPhase_PrePoint - Phase_curr));
                             fTmp = Math.Pow(10, fTmp);
                             m_pDragLineCursor2 = LoggerChart.Series[1];
@@ -630,7 +606,6 @@ namespace BiDCDCConvertor
         public void BodeExportToTxt(string path, string text)
         {
             StreamWriter sw = null;
-            closeTxtFlag = 0;
             try
             {
                 sw = new StreamWriter(path, false, Encoding.Unicode);
@@ -639,12 +614,7 @@ namespace BiDCDCConvertor
             }
             catch (IOException ex)
             {
-                if (closeTxtFlag == 0)
-                {
-                    closeTxtFlag = 1;
-                    MessageBox.Show("Close the Excel file..and try again\n\n" + ex);
-                }
-                
+                MessageBox.Show("Close the Excel file..and try again\n\n" + ex);
             }
             finally
             {
