@@ -146,7 +146,7 @@ namespace BiDCDCConvertor
         public static string[,] g_faultDataRowStr = new string[FEE_DIAGNOSTIC_FAULT_PACKETS_MAX, DIAGNOSTIC_COLUMN_SIZE];
         public static string[,] g_logDataRowStr = new string[FEE_DIAGNOSTIC_LOG_PACKETS_MAX, DIAGNOSTIC_COLUMN_SIZE];
 
-        //loader downlaod variable
+        //loader download variable
         public static int g_lineAddr = 0;
         public static int g_loadByteLength = 0;
         public static UInt16 g_frameId = 0;
@@ -592,7 +592,7 @@ namespace BiDCDCConvertor
         #endregion
 
 
-        #region PSComm loader and UI protocl structure and variables
+        #region PSComm loader and UI protocol structure and variables
         /// <summary>
         /// Members take the implicit values 0 to 15 in declaration order, so inserting or
         /// reordering one renumbers every member after it. The cmd field in PSC_COMM_S is a single

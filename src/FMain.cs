@@ -79,7 +79,7 @@ namespace BiDCDCConvertor
 
         public const int FRAME_DATA_LEN = 256;                                  // Frame Length defined(Not include HEADER + CMD)
 
-        #region FSC Paramater
+        #region FSC Parameter
         /// <summary>
         /// A frame is 5 header bytes, the data, 2 CRC bytes and 1 EOI byte. That makes 8 control
         /// bytes, so data can be at most 512 - 8 = 504 bytes.

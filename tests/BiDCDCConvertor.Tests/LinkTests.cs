@@ -9,7 +9,7 @@ using Xunit;
 
 namespace BiDCDCConvertor.Tests
 {
-    /// <summary>The jobs over the link, driven through FMain's handlers and its timer against the stand-in.</summary>
+    /// <summary>What the program does over the link, driven through FMain's handlers and its timer against the stand-in.</summary>
     public class LinkTests
     {
         static FMain M { get { return Ui.Main; } }
