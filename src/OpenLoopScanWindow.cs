@@ -600,8 +600,8 @@ namespace BiDCDCConvertor
         }
 
         /// <summary>
-        /// This overwrites path with UTF-16 text. text must not be null, because only IOException is
-        /// caught. Its message box appears once for each failed export.
+        /// This overwrites path with text as UTF-16. text must not be null, because only IOException
+        /// is caught. Its message box appears once for each failed export.
         /// </summary>
         public void BodeExportToTxt(string path, string text)
         {
